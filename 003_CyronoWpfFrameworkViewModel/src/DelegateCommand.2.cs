@@ -12,7 +12,7 @@ namespace Cyrono.Wpf.Framework.ViewModel
         static DelegateCommand()
         {
             SetOnAddHandlersToRequerySuggested((eh) => CommandManager.RequerySuggested += eh);
-            SetOnAddHandlersToRequerySuggested((eh) => CommandManager.RequerySuggested -= eh);
+            SetOnRemoveHandlersToRequerySuggested((eh) => CommandManager.RequerySuggested -= eh);
         }
 
         public DelegateCommand(Action<T> executeMethod)

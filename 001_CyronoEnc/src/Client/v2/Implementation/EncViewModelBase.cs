@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Cyrono.Enc.Client.v2.Messages;
-using Cyrono.Framework.Core.Messaging;
+using Framework.Core.Messaging;
 using Cyrono.Wpf.Framework.Controls.Dialogs;
 using Cyrono.Wpf.Framework.Services;
 using Cyrono.Wpf.Framework.ViewModel;

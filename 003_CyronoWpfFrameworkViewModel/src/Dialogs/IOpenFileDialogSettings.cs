@@ -1,0 +1,7 @@
+namespace Cyrono.Wpf.Framework.ViewModel.Dialogs
+{
+	public interface IOpenFileDialogSettings : IFileDialogSettings
+	{
+		bool Multiselect { get; set; }
+	}
+}
