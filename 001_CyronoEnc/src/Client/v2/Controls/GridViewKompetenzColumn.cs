@@ -1,4 +1,3 @@
-using Cyrono.Enc.Client.v2.Resources;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using System.Linq;
 using System.Text;

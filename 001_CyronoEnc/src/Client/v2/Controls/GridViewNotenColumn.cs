@@ -1,5 +1,4 @@
 using Cyrono.Enc.Business;
-using Cyrono.Enc.Client.v2.Resources;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using System.Linq;
 using System.Windows;

@@ -62,7 +62,7 @@ namespace Cyrono.Enc.Client.v2.Controls
             comboBox.IsDropDownOpen = true;
             // A nested path through AktuellesPruefungsFach, so the selection writes to whichever
             // Pruefungsfach is current on the row.
-            var selectedValueBinding = new Binding($"{nameof(KursZentraleAbschlussarbeitViewModel.AktuellesPruefungsFach)}.{nameof(PruefungsfachViewModel.FremdspracheSprechfertigkeitSchulnotenID)}");
+            var selectedValueBinding = new Binding($"{nameof(KursZentraleAbschlussarbeitViewModel.AktuellesPruefungsFach)}.{nameof(PruefungsfachSchuelerType.FremdspracheSprechfertigkeitSchulnotenID)}");
             selectedValueBinding.Source = kursZentraleAbschlussarbeit;
             selectedValueBinding.Mode = BindingMode.TwoWay;
             comboBox.SetBinding(Selector.SelectedValueProperty, selectedValueBinding);

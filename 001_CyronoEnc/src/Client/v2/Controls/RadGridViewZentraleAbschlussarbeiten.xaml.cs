@@ -160,7 +160,7 @@ namespace Cyrono.Enc.Client.v2.Controls
             {
                 IsReadOnly = true,
                 Header = "",
-                ToolTip = new Binding("ErrorText"),
+                ToolTip = new Binding("NotenErrorText"),
                 Width = 27,
                 DataMemberBinding = new System.Windows.Data.Binding("NotenErrorTextIcon"),
                 IsReorderable = false,

@@ -5,7 +5,6 @@ using Framework.Core.Messaging;
 using Cyrono.Enc.Business;
 using Cyrono.Enc.Client.v2.Implementation;
 using Cyrono.Enc.Client.v2.Messages;
-using Cyrono.Enc.Client.v2.Utilities;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using Cyrono.Wpf.Framework.ViewModel;
 

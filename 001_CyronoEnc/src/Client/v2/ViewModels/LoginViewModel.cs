@@ -7,8 +7,6 @@ using Cyrono.Enc.Client.v2.Implementation;
 using Cyrono.Wpf.Framework.ViewModel;
 
 using Cyrono.Enc.Business;
-using Cyrono.Enc.Client.v2.Dialoge;
-using Cyrono.Wpf.Framework.Dialogs;
 
 namespace Cyrono.Enc.Client.v2.ViewModels
 {

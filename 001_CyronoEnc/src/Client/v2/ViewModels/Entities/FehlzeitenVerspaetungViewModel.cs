@@ -1,9 +1,6 @@
 using Telerik.Windows.Controls;
 using System.Windows.Threading;
-using Cyrono.Enc.Client.v2.Constants;
 using Cyrono.Enc.Client.v2.Implementation;
-using Cyrono.Enc.Client.v2.Validation;
-using Cyrono.Enc.Client.v2.ViewModels.StufenviewSubViewModels;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 using System.Windows;
 using Cyrono.Enc.Business;

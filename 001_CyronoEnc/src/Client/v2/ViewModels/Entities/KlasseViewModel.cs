@@ -6,10 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using Cyrono.Enc.Business;
 using Cyrono.Enc.Business.Model;
-using Cyrono.Enc.Client.v2.Framework;
 using Cyrono.Enc.Client.v2.Implementation;
-using Cyrono.Wpf.Framework.Framework;
-using Cyrono.Wpf.Framework.Validation;
 using Cyrono.Wpf.Framework.ViewModel;
 
 #endregion

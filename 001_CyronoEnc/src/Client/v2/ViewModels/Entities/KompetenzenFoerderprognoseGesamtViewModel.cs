@@ -20,6 +20,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         public KompetenzenFoerderprognoseGesamtViewModel(IEnumerable<LeistungsdatenKompetenzenFoerderprognoseType> kompetenzenFoerderprognose, SchuelerViewModel schueler)
         {
             this.SchuelerViewModel = schueler;
+            // Apply and Cancel keep and restore the first row; a student without rows has none.
+            Model = kompetenzenFoerderprognose.FirstOrDefault();
+            _memento = Model == null ? null : new Memento<LeistungsdatenKompetenzenFoerderprognoseType>(Model);
 
             kompetenzFoerderprognoseViewModels = new List<KompetenzFoerderprognoseViewModel>(kompetenzenFoerderprognose.Select(x => new KompetenzFoerderprognoseViewModel(x)));
         }

@@ -598,10 +598,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                             {
                                 _messageThresholding = true;
                                 DialogCoordinator.ShowModalMessageExternal(this, "Eingabefehler", "Die Anzahl an 'Fehlstunden Unentschuldigt' kann nicht größer sein als 'Fehlstunden Gesamt'", MessageDialogStyle.Affirmative, null);
-                                // This runs while _messageThresholding is true, so the
-                                // FehlstundenUnentschuldigt setter returns at its guard.
-                                FehlstundenUnentschuldigt = value;
                                 _messageThresholding = false;
+                                // The total is already stored, so the nested set passes its
+                                // guard and clamps the unexcused hours without a second message.
+                                FehlstundenUnentschuldigt = value;
                             }
                         }
                         else

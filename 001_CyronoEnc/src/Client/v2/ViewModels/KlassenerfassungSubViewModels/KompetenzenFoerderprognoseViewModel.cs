@@ -68,6 +68,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
             // active at a time.
             CurrentEditViewModel?.Deactivate();
             CurrentEditViewModel = new KompetenzenFoerderprognoseEditDialogViewModel(schueler);
+            CurrentEditViewModel.Close = () => CurrentEditViewModel = null;
             CurrentEditViewModel.Activate();
         }
 

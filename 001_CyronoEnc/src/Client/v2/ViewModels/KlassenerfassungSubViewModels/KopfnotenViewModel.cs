@@ -55,6 +55,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
             // The previous dialog is deactivated first, so only one edit dialog stays active.
             CurrentEditViewModel?.Deactivate();
             CurrentEditViewModel = new KopfnotenEditDialogViewModel(schueler);
+            CurrentEditViewModel.Close = () => CurrentEditViewModel = null;
             CurrentEditViewModel.Activate();
         }
 

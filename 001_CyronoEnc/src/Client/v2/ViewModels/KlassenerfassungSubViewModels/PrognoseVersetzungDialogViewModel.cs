@@ -1,7 +1,6 @@
 using Cyrono.Enc.Business;
 using Cyrono.Enc.Client.v2.Implementation;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
-using Cyrono.Enc.Client.v2.ViewModels.Interfaces;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 using System.Collections.Generic;
 using System.Linq;

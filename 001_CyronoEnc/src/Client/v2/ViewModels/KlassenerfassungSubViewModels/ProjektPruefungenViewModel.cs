@@ -1,6 +1,5 @@
 using System.Linq;
 using Telerik.Windows.Controls;
-using Cyrono.Enc.Client.v2.Constants;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 using Cyrono.Enc.Business;

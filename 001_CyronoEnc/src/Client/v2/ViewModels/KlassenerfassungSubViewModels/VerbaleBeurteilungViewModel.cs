@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using Cyrono.Enc.Client.v2.Converters;
 using Cyrono.Enc.Client.v2.Implementation;
-using Cyrono.Enc.Client.v2.Validation;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 using Cyrono.Enc.Business;
