@@ -1,7 +1,6 @@
 using Cyrono.Enc.Business.Service;
 using Cyrono.Enc.Encryption;
 using Cyrono.Enc.Service.BusinessEntities.Common;
-using Cyrono.Wpf.ExtendedClasses;
 using System;
 using System.Globalization;
 using System.IO;
@@ -150,7 +149,7 @@ namespace Cyrono.Enc.Business
 
                         _schuelersService = new SchuelerService(FileContent.Export.Data.Schueler);
                         _encConfigurationService = new EncConfigurationService(FileContent.Export.Data.EncConfiguration);
-                        _katalogService = new KatalogService(FileContent.Export.Data.KatalogData);
+                        _katalogService = new KatalogService(FileContent.Export.Data.KatalogData, _encConfigurationService);
                         _currentUserDataService = new CurrentUserDataService(user);
 
                         _kursNotenerfassungService = new KursNotenerfassungService(_currentUserDataService.KursDatenService, KatalogService.StufeSemesterKursArtBenotungGesperrtService);

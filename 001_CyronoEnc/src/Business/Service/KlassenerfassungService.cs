@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cyrono.Enc.Business.Model;
-using Cyrono.Enc.Business.Service.ExportService;
 using Cyrono.Enc.Business.Service.KatalogDataServices.Catalog;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 

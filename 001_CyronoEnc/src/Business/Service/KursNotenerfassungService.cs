@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cyrono.Enc.Business.Service.ExportService;
 using Cyrono.Enc.Business.Service.KatalogDataServices.Catalog;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 
@@ -10,8 +9,8 @@ namespace Cyrono.Enc.Business.Service
     public class KursNotenerfassungService
     {
         /// <summary>
-        /// IstKursDifferenzierungGesperrt upper-cases the student's UsfbkBezeichnung and compares
-        /// it exactly against these entries.
+        /// IstKursDifferenzierungGesperrt compares the student's UsfbkBezeichnung against these
+        /// entries, ignoring case.
         /// </summary>
         internal static readonly string[] UsfBkKuerzelKursdifferenzierungAnzeige =
         {
@@ -93,14 +92,13 @@ namespace Cyrono.Enc.Business.Service
         }
 
         /// <summary>
-        /// Returns true (locked) when the student's combination is not in the list. That includes a
-        /// null name, because IndexOf finds no null entry and returns -1.
+        /// Returns true (locked) when the student's combination is not in the list, whatever its
+        /// case. That includes a null name.
         /// </summary>
         public bool IstKursDifferenzierungGesperrt(KursDatenType kurs)
         {
             var schueler = EncDataAccess.Instance.SchuelerService.GetSchuelerById(kurs.SchuelerID);
-            return Array.IndexOf(UsfBkKuerzelKursdifferenzierungAnzeige,
-                    schueler.UsfbkBezeichnung?.ToUpper()) == -1;
+            return !UsfBkKuerzelKursdifferenzierungAnzeige.Contains(schueler.UsfbkBezeichnung, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
     /// Static container for catalogue lookups. Every getter below asks EncDataAccess.Instance
     /// again, and nothing is cached here.
     /// </summary>
-    public static class Catalog
+    namespace Catalog
     {
         public class UnterschulformBildungskombination
         {
