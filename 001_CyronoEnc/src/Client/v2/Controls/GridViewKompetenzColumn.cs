@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 
 namespace Cyrono.Enc.Client.v2.Controls
