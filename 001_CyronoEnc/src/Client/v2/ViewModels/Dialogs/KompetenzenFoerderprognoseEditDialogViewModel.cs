@@ -1,19 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Input;
-using Cyrono.Enc.Business;
 using Cyrono.Enc.Client.v2.Implementation;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
-using Cyrono.Enc.Service.BusinessEntities.Common;
 using Cyrono.Wpf.Framework.ViewModel;
 
 namespace Cyrono.Enc.Client.v2.ViewModels.Dialogs
 {
     /// <summary>
-    /// Edits the competence forecast of one student: a grade per row and the remark. The rows
-    /// write straight to their models and the remark to Schueler.FoerderprognoseBemerkung; Apply
-    /// keeps both, Cancel restores both. Both then call Close, which the opening tab sets.
+    /// Edits the competence forecast of one student: a grade per row (set through
+    /// GridViewIndikatorbeurteilungColumn) and the remark. The rows write straight to their models
+    /// and the remark to Schueler.FoerderprognoseBemerkung; Apply keeps both, Cancel restores both.
+    /// Both then call Close, which the opening tab sets.
     /// </summary>
     public class KompetenzenFoerderprognoseEditDialogViewModel : EncViewModelBase
     {
@@ -32,7 +30,6 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Dialogs
             Schueler = schueler;
             KompetenzenFoerderprognose = schueler.KompetenzenFoerderprognoseGesamt;
             _foerderprognoseBemerkung = schueler.FoerderprognoseBemerkung;
-            Schulnoten = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(schueler.Model).ToList();
             ApplyCommand = new DelegateCommand(Apply);
             CancelCommand = new DelegateCommand(Cancel);
         }
@@ -70,11 +67,6 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Dialogs
         public KompetenzenFoerderprognoseGesamtViewModel KompetenzenFoerderprognose { get; }
 
         public IList<KompetenzFoerderprognoseViewModel> Kompetenzen => KompetenzenFoerderprognose.kompetenzFoerderprognoseViewModels;
-
-        /// <summary>
-        /// The grades of the student's configured grade type.
-        /// </summary>
-        public IList<SchulnotenType> Schulnoten { get; }
 
         public ICommand ApplyCommand { get; }
 
