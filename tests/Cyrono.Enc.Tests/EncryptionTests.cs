@@ -22,7 +22,7 @@ namespace Cyrono.Enc.Tests
             XmlHandler.ZipAndEncrypt(doc, pws[0]);
 
             Assert.Null(doc.SelectSingleNode("//Data/EncConfiguration"));
-            Assert.DoesNotContain("MUE", doc.OuterXml);
+            Assert.DoesNotContain("<Lehrer>", doc.OuterXml);
             Assert.Equal("12.0", doc.SelectSingleNode("UnzippedFrame/Export/Header/Version").InnerText);
             var falsch = (XmlDocument)doc.Clone();
             Assert.ThrowsAny<Exception>(() => XmlHandler.DecryptAndUnzip(falsch, "Falsch2024"));
