@@ -14,7 +14,7 @@ using System.Collections.ObjectModel;
 
 namespace Cyrono.Enc.Client.v2.Controls
 {
-    public class RadGridViewZentraleAbschlussarbeiten : RadGridView
+    public partial class RadGridViewZentraleAbschlussarbeiten : RadGridView
     {
         public Style GesperrteNoteStyle
         {
@@ -100,6 +100,7 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         public RadGridViewZentraleAbschlussarbeiten()
         {
+            InitializeComponent();
             this.CellValidating += RadGridViewZentraleAbschlussarbeiten_CellValidating;
             this.PreviewKeyDown += RadGridViewZentraleAbschlussarbeiten_PreviewKeyDown;
         }

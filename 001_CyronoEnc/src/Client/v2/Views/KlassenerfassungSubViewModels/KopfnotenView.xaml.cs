@@ -1,0 +1,10 @@
+namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
+{
+    public partial class KopfnotenView
+    {
+        public KopfnotenView()
+        {
+            InitializeComponent();
+        }
+    }
+}
