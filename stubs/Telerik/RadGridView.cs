@@ -142,6 +142,11 @@ namespace Telerik.Windows.Controls
 
         public TextAlignment TextAlignment { get; set; }
 
+        /// <summary>
+        /// When set, the cells show this template over the row's item instead of the TextBlock.
+        /// </summary>
+        public DataTemplate CellTemplate { get; set; }
+
         // Kept only: the stand-in neither filters nor converts by type.
         public Type DataType { get; set; }
         public bool IsFilterable { get; set; }
@@ -166,6 +171,10 @@ namespace Telerik.Windows.Controls
 
         public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
+            if (CellTemplate != null)
+            {
+                return new ContentPresenter { Content = dataItem, ContentTemplate = CellTemplate };
+            }
             var text = new TextBlock { TextAlignment = TextAlignment };
             if (DataMemberBinding != null)
             {

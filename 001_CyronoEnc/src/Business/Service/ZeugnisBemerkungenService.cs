@@ -10,7 +10,7 @@ namespace Cyrono.Enc.Business.Service
         {
         }
 
-        private IEnumerable<ZeugnisBemerkungenType> GetItems()
+        public IEnumerable<ZeugnisBemerkungenType> GetItems()
         {
             return _katalogData.ZeugnisBemerkungen ?? Enumerable.Empty<ZeugnisBemerkungenType>();
         }
