@@ -1,4 +1,3 @@
-using Cyrono.Enc.Client.v2.Resources;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using System.Linq;
 using System.Text;
@@ -6,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 
 namespace Cyrono.Enc.Client.v2.Controls
