@@ -5,15 +5,6 @@ namespace Cyrono.Wpf.Framework.Icons
 	/// </summary>
 	public enum PackIconFontAwesomeKind
 	{
-		CheckSolid,
-		PlusSolid,
-		TimesSolid,
-		InfoCircleSolid,
-		SaveSolid,
-		SignOutAltSolid,
-		FolderOpenSolid,
-		EditSolid,
-		TrashSolid,
-		CalculatorSolid
+		CheckSolid
 	}
 }
