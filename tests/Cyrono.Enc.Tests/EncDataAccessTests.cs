@@ -1,6 +1,6 @@
-using System.IO;
 using System.Linq;
 using Cyrono.Enc.Business;
+using Cyrono.Enc.Client.v2.ViewModels;
 using Xunit;
 
 namespace Cyrono.Enc.Tests
@@ -31,18 +31,19 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Gespeicherte_Datei_ist_verschluesselt_und_laedt_mit_der_Aenderung_wieder()
+        public void Jede_Fehlanmeldung_sperrt_30_Sekunden_laenger_bis_eine_Anmeldung_gelingt()
         {
-            var daten = Beispiel.Anmelden();
-            var datei = daten.FileName;
-            daten.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(3).First().NullableSchulnoteID = 4;
+            var login = new LoginViewModel();
+            login.ResetIncorrectLoginCounter();
 
-            var ergebnis = daten.Save();
+            login.IncrementIncorrectLogins();
+            login.IncrementIncorrectLogins();
+            Assert.True(login.UserIsBlocked);
+            Assert.Equal(60, login.WaitCounter);
 
-            Assert.Equal(ResultObject.ResultStatus.Info, ergebnis.Status);
-            Assert.DoesNotContain("<KursDaten>", File.ReadAllText(datei));
-            Assert.Equal(ResultObject.ResultStatus.Ok, daten.LoadData(datei, Beispiel.Benutzer, Beispiel.Passwort).Status);
-            Assert.Equal(4, daten.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(3).First().SchulnoteID);
+            login.ResetIncorrectLoginCounter();
+            login.IncrementIncorrectLogins();
+            Assert.Equal(30, login.WaitCounter);
         }
     }
 }

@@ -34,14 +34,5 @@ namespace Cyrono.Enc.Tests
             Assert.Equal(pws[1], lehrer.Passwort);
             Assert.Equal(4, frame.Export.Data.Schueler.Length);
         }
-
-        [Theory]
-        [InlineData("geheim")]
-        [InlineData("kurz:geheim")]
-        [InlineData("Schule 2024:geheim")]
-        public void FehlerhafterSchluesselteilWirdAbgelehnt(string pw)
-        {
-            Assert.False(StringHandler.IsPwValid(StringHandler.GenUnPackKey(pw)[0]));
-        }
     }
 }

@@ -73,6 +73,7 @@ namespace Cyrono.Enc.Tests
             seite.SaveCommand.Execute(null);
 
             Assert.Contains("Speichern erfolgreich.", _koordinator.Meldungen);
+            Assert.DoesNotContain("<KursDaten>", File.ReadAllText(daten.FileName));
             daten.LoadData(daten.FileName, Beispiel.Benutzer, Beispiel.Passwort);
             Assert.Equal(5, daten.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(3).Single().SchulnoteID);
         }
