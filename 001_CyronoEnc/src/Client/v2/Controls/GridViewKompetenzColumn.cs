@@ -79,6 +79,8 @@ namespace Cyrono.Enc.Client.v2.Controls
                 {
                     if (iuic.Child is TextBox tbOnly)
                     {
+                        // Detached first: an element with a logical parent cannot be a cell's content.
+                        iuic.Child = null;
                         return tbOnly;
                     }
                 }

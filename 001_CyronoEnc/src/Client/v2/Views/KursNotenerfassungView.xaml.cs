@@ -7,6 +7,8 @@ namespace Cyrono.Enc.Client.v2.Views
         public KursNotenerfassungView()
         {
             InitializeComponent();
+            // ToolTip is no dependency property, so XAML cannot give it a binding.
+            FehlerColumn.ToolTip = new System.Windows.Data.Binding("NotenErrorText");
             // The column is no element of the tree, so it gets the dialog command from here.
             DataContextChanged += (s, e) => NotenColumn.MultiKursnotenEditCommand = (e.NewValue as KursNotenerfassungViewModel)?.MultinotenKursEditCommand;
         }
