@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 using Cyrono.Enc.Business;
-using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels;
-using Cyrono.Enc.Service.BusinessEntities.Common;
 
 namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 {
@@ -20,14 +18,12 @@ namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 
         private void OnSchuelerSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            foreach (SchuelerViewModel schueler in e.RemovedItems) ViewModel.SelectedItems.Remove(schueler);
-            foreach (SchuelerViewModel schueler in e.AddedItems) ViewModel.SelectedItems.Add(schueler);
+            Auswahl.Uebernehmen(ViewModel.SelectedItems, e);
         }
 
         private void OnKatalogSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            foreach (ZeugnisBemerkungenType bemerkung in e.RemovedItems) ViewModel.SelectedBemerkungenToAdd.Remove(bemerkung);
-            foreach (ZeugnisBemerkungenType bemerkung in e.AddedItems) ViewModel.SelectedBemerkungenToAdd.Add(bemerkung);
+            Auswahl.Uebernehmen(ViewModel.SelectedBemerkungenToAdd, e);
         }
     }
 }

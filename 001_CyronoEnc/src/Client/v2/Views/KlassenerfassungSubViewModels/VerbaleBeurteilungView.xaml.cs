@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Cyrono.Enc.Client.v2.ViewModels.Entities;
 using Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels;
 
 namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
@@ -13,9 +12,7 @@ namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var selectedItems = ((VerbaleBeurteilungViewModel)DataContext).SelectedItems;
-            foreach (SchuelerViewModel schueler in e.RemovedItems) selectedItems.Remove(schueler);
-            foreach (SchuelerViewModel schueler in e.AddedItems) selectedItems.Add(schueler);
+            Auswahl.Uebernehmen(((VerbaleBeurteilungViewModel)DataContext).SelectedItems, e);
         }
     }
 }
