@@ -20,7 +20,7 @@ namespace Cyrono.Enc.Tests
         /// <summary>
         /// Meldet an und wählt die Erfassungsart, wie es die Auswahl auf der Hauptseite tut.
         /// </summary>
-        private static EncViewModelBase Seite(ErfassungModeEnum modus)
+        internal static EncViewModelBase Seite(ErfassungModeEnum modus)
         {
             Beispiel.Anmelden();
             return new EncMainViewModel { ErfassungMode = modus }.ActiveViewModel;

@@ -44,8 +44,7 @@ namespace Cyrono.Enc.Tests
 
         public void Dispose() => DialogCoordinator.Instance = _bisher;
 
-        private static KursNotenerfassungViewModel Kurserfassung() =>
-            (KursNotenerfassungViewModel)new EncMainViewModel { ErfassungMode = ErfassungModeEnum.Kursweise }.ActiveViewModel;
+        private static KursNotenerfassungViewModel Kurserfassung() => (KursNotenerfassungViewModel)ErfassungTests.Seite(ErfassungModeEnum.Kursweise);
 
         [Fact]
         public void Startseite_zeigt_nur_vorhandene_zuletzt_geoeffnete_Dateien()
@@ -66,8 +65,8 @@ namespace Cyrono.Enc.Tests
         public void Speichern_einer_Seite_schreibt_die_Datei_und_meldet_Erfolg()
         {
             var main = new MainViewModel();
-            var daten = Beispiel.Anmelden();
             var seite = Kurserfassung();
+            var daten = EncDataAccess.Instance;
             seite.SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3).SchulnoteID = 5;
 
             seite.SaveCommand.Execute(null);
@@ -82,7 +81,6 @@ namespace Cyrono.Enc.Tests
         public void Abmelden_fragt_nur_bei_Aenderungen_und_bleibt_bei_Abbrechen()
         {
             var main = new MainViewModel();
-            Beispiel.Anmelden();
             Kurserfassung().SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3).FehlstundenGesamt = 7;
             _koordinator.Antwort = MessageDialogResult.Negative;
 
@@ -117,7 +115,6 @@ namespace Cyrono.Enc.Tests
         [Fact]
         public void Weniger_Fehlstunden_gesamt_als_unentschuldigt_kuerzt_die_unentschuldigten()
         {
-            Beispiel.Anmelden();
             var zeile = Kurserfassung().SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3);
             zeile.FehlstundenGesamt = 4;
             zeile.FehlstundenUnentschuldigt = 3;
