@@ -4,14 +4,6 @@ namespace Cyrono.Wpf.Framework.ViewModel
 {
 	public interface IPropertyChangedEventArgsCacheManager
 	{
-		bool IsCached(string key);
-
-		void Set(string key, PropertyChangedEventArgs cachedObject);
-
-		PropertyChangedEventArgs Get(string key);
-
-		bool TryGet(string key, out PropertyChangedEventArgs cachedObject);
-
 		PropertyChangedEventArgs GetOrAdd(string propertyName);
 	}
 }

@@ -78,6 +78,20 @@ namespace Telerik.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// Commits the pending edit through CommitCellEdit when keyboard focus moves to another
+        /// control of the same window (not to a dialog that the commit opens), as Telerik's does.
+        /// </summary>
+        protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnIsKeyboardFocusWithinChanged(e);
+            if (!IsKeyboardFocusWithin && Keyboard.FocusedElement is DependencyObject next
+                && Window.GetWindow(next) == Window.GetWindow(this))
+            {
+                CommitEdit();
+            }
+        }
+
         protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
         {
             base.OnItemsSourceChanged(oldValue, newValue);

@@ -6,8 +6,8 @@ using Xunit;
 namespace Cyrono.Enc.Tests
 {
     /// <summary>
-    /// Meldet die Lehrkraft der Beispieldaten an einer Kopie der Datei an, so wie der Login-Dialog
-    /// es tut; Speichern schreibt dann in die Kopie.
+    /// Logs the sample data's teacher in on a copy of the file, as the login dialog does; saving then
+    /// writes to the copy.
     /// </summary>
     internal static class Beispiel
     {

@@ -20,7 +20,7 @@ namespace Cyrono.Enc.Tests
     public class DialogServicesTests
     {
         [Fact]
-        public void Locator_findet_die_View_im_gleichen_Unternamensraum_oder_null()
+        public void Locator_finds_the_view_in_the_same_sub_namespace_or_null()
         {
             var locator = new NamingConventionDialogTypeLocator();
 

@@ -8,7 +8,7 @@ namespace Cyrono.Enc.Tests
     public class EncDataAccessTests
     {
         [Fact]
-        public void Anmeldung_mit_Kuerzel_und_Passwort_laedt_die_Daten_der_Lehrkraft()
+        public void Login_with_Kuerzel_and_password_loads_the_data_of_the_Lehrer()
         {
             var daten = Beispiel.Anmelden();
 
@@ -21,7 +21,7 @@ namespace Cyrono.Enc.Tests
         [InlineData("MUE", "Schule2024:falsch", "Das angegebene Passwort ist ungültig.")]
         [InlineData("XYZ", "Schule2024:geheim", "Der angegebene Benutzer ist falsch.")]
         [InlineData("MUE", "geheim", "Das angegebene Passwort ist falsch.")]
-        public void Falsche_Anmeldung_wird_abgewiesen(string benutzer, string passwort, string meldung)
+        public void Wrong_login_is_refused(string benutzer, string passwort, string meldung)
         {
             var ergebnis = EncDataAccess.Instance.LoadData(Beispiel.Kopie(), benutzer, passwort);
 
@@ -31,7 +31,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Jede_Fehlanmeldung_sperrt_30_Sekunden_laenger_bis_eine_Anmeldung_gelingt()
+        public void Each_failed_login_blocks_30_seconds_longer_until_a_login_succeeds()
         {
             var login = new LoginViewModel();
             login.ResetIncorrectLoginCounter();

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Cyrono.Enc.Business;
 using Cyrono.Enc.Business.Service;
@@ -10,15 +11,15 @@ using Xunit;
 namespace Cyrono.Enc.Tests
 {
     /// <summary>
-    /// Ein Test je Aufgabe, durch die View-Models, wie das Programm sie nach der Anmeldung an den
-    /// Beispieldaten baut; geprüft wird, was in den Daten der Lehrkraft landet.
+    /// One test per job, through the view models as the program builds them after the login on the
+    /// sample data; what is checked is what lands in the teacher's data.
     /// </summary>
     public class ErfassungTests
     {
         private static CurrentUserDataService Daten => EncDataAccess.Instance.CurrentUserDataService;
 
         /// <summary>
-        /// Meldet an und wählt die Erfassungsart, wie es die Auswahl auf der Hauptseite tut.
+        /// Logs in and chooses the entry mode, as the picker on the main page does.
         /// </summary>
         internal static EncViewModelBase Seite(ErfassungModeEnum modus)
         {
@@ -33,7 +34,7 @@ namespace Cyrono.Enc.Tests
         private static SchuelerViewModel Schueler(KlassenerfassungSubViewModelBase reiter, int id) => reiter.Klasse.SchuelerList.Single(s => s.Model.SchuelerID == id);
 
         [Fact]
-        public void Anmeldung_beginnt_mit_der_Kurserfassung_und_bietet_die_Klassenerfassung_an()
+        public void Login_starts_with_Kurserfassung_and_offers_Klassenerfassung()
         {
             Beispiel.Anmelden();
             var seite = new EncMainViewModel();
@@ -43,7 +44,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Kursnote_und_Fehlstunden_landen_in_den_Kursdaten()
+        public void Kursnote_and_Fehlstunden_are_stored_in_the_KursDaten()
         {
             var seite = (KursNotenerfassungViewModel)Seite(ErfassungModeEnum.Kursweise);
             var zeile = seite.SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3);
@@ -58,7 +59,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Kompetenzen_Abbrechen_stellt_zurueck_Uebernehmen_behaelt()
+        public void Kompetenzen_cancel_restores_and_apply_keeps()
         {
             var noten = Reiter<NotenViewModel>(Klassenerfassung());
             var deutsch = Schueler(noten, 1).FachNoten.Single(f => f.FachBezeichnung == "Deutsch");
@@ -77,7 +78,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Klassenerfassung_waehlt_die_Klasse_und_zeigt_die_Reiter_ihrer_Einstellungen()
+        public void Klassenerfassung_selects_the_first_Klasse_and_shows_the_tabs_of_its_configuration()
         {
             var seite = Klassenerfassung();
 
@@ -87,11 +88,28 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Fachnote_landet_in_den_Kursdaten()
+        public void Noten_tab_shows_the_P_subjects_of_the_class_switched_to_and_no_per_course_student()
+        {
+            // Tabs of earlier tests, held only weakly by the messenger, would reload the class too.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            var seite = Klassenerfassung();
+            var noten = Reiter<NotenViewModel>(seite);
+
+            seite.SelectedKlasse = seite.Klassen.Single(k => k.Model.KlasseBezeichnung == "9b");
+
+            Assert.Equal(new[] { "P", "WP" }, noten.KursArten.Select(k => k.KatalogSchluessel));
+            Assert.Equal("P", noten.SelectedKursArt.KatalogSchluessel);
+            Assert.Equal(new[] { "Deutsch", "Mathematik" }, noten.Klasse.Faecher.OrderBy(f => f));
+            Assert.DoesNotContain(noten.Klasse.SchuelerList, s => s.Model.NotenerfassungKursweise == true);
+        }
+
+        [Fact]
+        public void Fachnote_is_stored_in_the_KursDaten()
         {
             var fach = Schueler(Reiter<NotenViewModel>(Klassenerfassung()), 2).FachNoten.Single(f => f.FachBezeichnung == "Mathematik");
 
-            // So setzt die Auswahlliste der Notenspalte die Note.
+            // This is how the grade column's picker sets the grade.
             fach.KursNoten.Single().SchulnoteID = 4;
             fach.ApplyChanges();
 
@@ -100,7 +118,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Gesamtnoten_zeigen_die_gespeicherten_Noten_der_Berufsschueler()
+        public void Gesamtnoten_show_the_stored_grades_of_the_Berufsschueler()
         {
             var reiter = Reiter<GesamtnotenViewModel>(Klassenerfassung());
             var kopfnoten = Schueler(reiter, 2).KopfnotenGesamtnoten;
@@ -111,7 +129,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Fehlzeiten_landen_in_den_Fehlzeiten_des_Schuelers()
+        public void Fehlzeiten_are_stored_for_the_Schueler()
         {
             var fehlzeiten = Schueler(Reiter<FehlzeitenViewModel>(Klassenerfassung()), 2).FehlzeitenVerspaetungen;
 
@@ -124,7 +142,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Bemerkungen_werden_den_gewaehlten_Schuelern_hinzugefuegt_und_geloescht()
+        public void Bemerkungen_are_added_to_and_deleted_from_the_selected_Schueler()
         {
             var reiter = Reiter<BemerkungenViewModel>(Klassenerfassung());
             var anna = Schueler(reiter, 1);
@@ -147,7 +165,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Prognose_und_versetzungsgefaehrdende_Faecher_landen_beim_Schueler()
+        public void Prognose_and_versetzungsgefaehrdende_Faecher_are_stored_for_the_Schueler()
         {
             var reiter = Reiter<EignungViewModel>(Klassenerfassung());
             reiter.SelectedItems.Add(Schueler(reiter, 2));
@@ -168,7 +186,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Kopfnoten_Abbrechen_stellt_zurueck_Uebernehmen_behaelt_beide_schliessen_den_Dialog()
+        public void Kopfnoten_cancel_restores_apply_keeps_and_both_close_the_dialog()
         {
             var seite = Klassenerfassung();
             var reiter = Reiter<KopfnotenViewModel>(seite);
@@ -191,7 +209,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Verbale_Beurteilung_landet_beim_Schueler()
+        public void VerbaleBeurteilung_is_stored_for_the_Schueler()
         {
             var reiter = Reiter<VerbaleBeurteilungViewModel>(Klassenerfassung());
             reiter.SelectedItems.Add(Schueler(reiter, 2));
@@ -202,7 +220,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Projektpruefungsnote_landet_in_der_Projektpruefung()
+        public void PruefungNote_is_stored_in_the_ProjektPruefung()
         {
             var pruefung = Schueler(Reiter<ProjektPruefungenViewModel>(Klassenerfassung()), 2).ProjektPruefungen.Single();
 
@@ -212,7 +230,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Foerderprognose_Abbrechen_stellt_zurueck_Uebernehmen_behaelt_beide_schliessen_den_Dialog()
+        public void Foerderprognose_cancel_restores_apply_keeps_and_both_close_the_dialog()
         {
             var reiter = Reiter<KompetenzenFoerderprognoseViewModel>(Klassenerfassung());
             var anna = Schueler(reiter, 1);
@@ -237,13 +255,13 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Punkte_der_Abschlussarbeit_ergeben_die_schriftliche_Note()
+        public void Punkte_of_the_Abschlussarbeit_give_the_written_Note()
         {
             Beispiel.Anmelden("beispiel-zentral.xml");
             var seite = (ZentraleAbschlussarbeitenViewModel)new EncMainViewModel().ActiveViewModel;
             var anna = seite.SelectedSchuelerListe.Single(s => s.SchuelerItemType.SchuelerID == 1);
 
-            // So bereitet das Raster die Zeile vor und trägt die Punkte einer Aufgabe ein.
+            // This is how the grid prepares the row and enters the points of one task.
             anna.SetAbschlussarbeiten(EncDataAccess.Instance.KatalogService.ZentraleAufgabeService.GetItemsByZentraleAbschlussArbeitId(1), 1, seite.SelectedKurs.Model.FachId);
             anna.AbschlussArbeiten["2"].Punkte = 25;
             anna.BerechnePunkte();

@@ -48,7 +48,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Nachricht_erreicht_registriertes_ViewModel_einmal_auch_wenn_der_Handler_sendet()
+        public void Message_reaches_a_registered_view_model_once_even_when_its_handler_sends()
         {
             var viewModel = new EmpfaengerViewModel();
             viewModel.Registrieren();
@@ -62,7 +62,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Abhaengige_Eigenschaft_meldet_Aenderung_wenn_ihre_Quelle_sich_aendert()
+        public void Dependent_property_reports_a_change_when_its_source_changes()
         {
             var viewModel = new EmpfaengerViewModel();
             var gemeldet = new List<string>();

@@ -12,8 +12,8 @@ using Xunit;
 namespace Cyrono.Enc.Tests
 {
     /// <summary>
-    /// Durch das MainViewModel, wie das Hauptfenster es anlegt. Meldungen gehen an einen
-    /// Koordinator, der sie mitschreibt und mit der vorgegebenen Taste antwortet.
+    /// Through the MainViewModel, as the main window creates it. Messages go to a coordinator that
+    /// records them and answers with the button set beforehand.
     /// </summary>
     public class HauptfensterTests : IDisposable
     {
@@ -47,7 +47,7 @@ namespace Cyrono.Enc.Tests
         private static KursNotenerfassungViewModel Kurserfassung() => (KursNotenerfassungViewModel)ErfassungTests.Seite(ErfassungModeEnum.Kursweise);
 
         [Fact]
-        public void Startseite_zeigt_nur_vorhandene_zuletzt_geoeffnete_Dateien()
+        public void Start_page_lists_only_the_recent_files_that_exist()
         {
             var datei = Beispiel.Kopie();
             var liste = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "enc.userdata.cfg");
@@ -62,7 +62,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Speichern_einer_Seite_schreibt_die_Datei_und_meldet_Erfolg()
+        public void Save_of_a_page_writes_the_file_encrypted_and_reports_success()
         {
             var main = new MainViewModel();
             var seite = Kurserfassung();
@@ -78,7 +78,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Abmelden_fragt_nur_bei_Aenderungen_und_bleibt_bei_Abbrechen()
+        public void Logout_asks_only_with_changes_and_stays_on_cancel()
         {
             var main = new MainViewModel();
             Kurserfassung().SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3).FehlstundenGesamt = 7;
@@ -99,13 +99,16 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Info_zeigt_Version_und_Lehrkraft_und_schliesst_sich()
+        public void Info_shows_file_and_Lehrer_only_after_login_and_closes()
         {
             var main = new MainViewModel();
-            Beispiel.Anmelden();
+            EncDataAccess.Instance.LoadData(Beispiel.Kopie(), Beispiel.Benutzer, "Schule2024:falsch");
+            Assert.Null(new InfoViewModel().FileName);
+            var daten = Beispiel.Anmelden();
 
             main.ShowInfoCommand.Execute(null);
             var info = Assert.IsType<InfoViewModel>(main.DialogViewModel);
+            Assert.Equal(daten.FileName, info.FileName);
             Assert.Equal("Müller, Eva", info.Lehrer);
             info.CloseCommand.Execute(null);
 
@@ -113,7 +116,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Weniger_Fehlstunden_gesamt_als_unentschuldigt_kuerzt_die_unentschuldigten()
+        public void FehlstundenGesamt_below_FehlstundenUnentschuldigt_lowers_them()
         {
             var zeile = Kurserfassung().SelectedKurs.SchuelerKursData.Single(k => k.SchuelerModel.SchuelerID == 3);
             zeile.FehlstundenGesamt = 4;

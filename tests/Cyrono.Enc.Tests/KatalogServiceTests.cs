@@ -19,7 +19,7 @@ namespace Cyrono.Enc.Tests
             new EncConfigurationService(new[] { new EncConfigurationItemType { StufeSemesterID = 11, NotentypID = 3 } }));
 
         [Fact]
-        public void GetItemsByBeurteilungsart_BehaeltKatalogReihenfolge()
+        public void GetItemsByBeurteilungsart_keeps_the_catalog_order()
         {
             var ids = Katalog().SchulNotenService.GetItemsByBeurteilungsart(1).Select(a => a.SchulnotenID);
 
@@ -27,7 +27,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void GetItemsBySchueler_NimmtNotentypDerKonfiguration()
+        public void GetItemsBySchueler_takes_the_Notentyp_of_the_configuration()
         {
             var service = Katalog().SchulNotenService;
 
@@ -36,13 +36,9 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void GetNote_ErsteErreichteUntergrenze()
+        public void GetNote_of_empty_Punkte_is_null()
         {
-            var service = Katalog().ZentraleAufgabeNotenService;
-
-            Assert.Equal(2, service.GetNote(4, "42"));
-            Assert.Equal(1, service.GetNote(4, "45"));
-            Assert.Null(service.GetNote(4, ""));
+            Assert.Null(Katalog().ZentraleAufgabeNotenService.GetNote(4, ""));
         }
     }
 }

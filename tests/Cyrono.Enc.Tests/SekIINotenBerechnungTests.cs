@@ -4,13 +4,13 @@ using Xunit;
 namespace Cyrono.Enc.Tests
 {
     /// <summary>
-    /// Dora (GYM_SEK_II, 11.1) hat im Grundkurs D GK1 Tabelle A, im Leistungskurs M LK1
-    /// Tabelle B; Punkte n haben die Schulnoten-Id 100 + n.
+    /// Dora (GYM_SEK_II, 11.1) is graded by Tabelle A in the Grundkurs D GK1 and by Tabelle B in
+    /// the Leistungskurs M LK1; n points have the Schulnoten id 100 + n.
     /// </summary>
     public class SekIINotenBerechnungTests
     {
         [Fact]
-        public void Grundkurs_wird_nach_Tabelle_A_berechnet()
+        public void Grundkurs_is_calculated_by_Tabelle_A()
         {
             var service = Beispiel.Anmelden().KursNotenerfassungService;
             var kurs = service.GetKursdaten(3).Single();
@@ -23,7 +23,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Leistungskurs_wird_nach_Tabelle_B_berechnet_und_meldet_Grenzfall_und_Luecke()
+        public void Leistungskurs_is_calculated_by_Tabelle_B_and_reports_borderline_case_and_gap()
         {
             var service = Beispiel.Anmelden().KursNotenerfassungService;
             var kurs = service.GetKursdaten(4).Single();
@@ -41,7 +41,7 @@ namespace Cyrono.Enc.Tests
         }
 
         [Fact]
-        public void Kursdifferenzierung_ist_fuer_gemischt_geschriebene_Kombinationen_frei()
+        public void Kursdifferenzierung_is_free_for_combinations_written_in_mixed_case()
         {
             var daten = Beispiel.Anmelden();
             var kurs = daten.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(1).First();

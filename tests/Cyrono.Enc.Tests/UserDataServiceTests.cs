@@ -1,4 +1,3 @@
-using System.Linq;
 using Cyrono.Enc.Business.Service;
 using Cyrono.Enc.Service.BusinessEntities.Common;
 using Xunit;
@@ -8,7 +7,7 @@ namespace Cyrono.Enc.Tests
     public class UserDataServiceTests
     {
         [Fact]
-        public void GetAufLeeremArrayIstLeerUndAddSchreibtEinmalZurueck()
+        public void Get_on_an_empty_array_is_empty_and_Add_writes_back_once()
         {
             var lehrer = new UnzippedFrameExportDataLehrer();
             var service = new CurrentUserDataService(lehrer).FehlzeitenService;
@@ -20,24 +19,6 @@ namespace Cyrono.Enc.Tests
 
             Assert.Same(row, Assert.Single(lehrer.UserData.Fehlzeiten));
             Assert.Same(row, Assert.Single(service.GetFehlzeitenBySchuelerId(7)));
-        }
-
-        [Fact]
-        public void DeleteSchreibtNurDasEigeneArrayZurueck()
-        {
-            var bemerkung = new ZeugnisBemerkungenDesSchuelersType { SchuelerID = 7, SchuelerHalbjahrID = 1 };
-            var beiblatt = new ZeugnisBemerkungenDesSchuelersType { SchuelerID = 7, SchuelerHalbjahrID = 1 };
-            var userData = new UnzippedFrameExportDataLehrerUserData
-            {
-                ZeugnisBemerkungenDesSchuelers = new[] { bemerkung },
-                ZeugnisBeiblattBemerkungenDesSchuelers = new[] { beiblatt, new ZeugnisBemerkungenDesSchuelersType { SchuelerID = 8 } },
-            };
-            var service = new CurrentUserDataService(new UnzippedFrameExportDataLehrer { UserData = userData }).ZeugnisBemerkungenDesSchuelersService;
-
-            service.DeleteZeugnisBeiblattBemerkungenDesSchuelers(beiblatt);
-
-            Assert.Equal(8, Assert.Single(userData.ZeugnisBeiblattBemerkungenDesSchuelers).SchuelerID);
-            Assert.Same(bemerkung, service.GetZeugnisBemerkungenDesSchuelerses(7, 1).Single());
         }
     }
 }

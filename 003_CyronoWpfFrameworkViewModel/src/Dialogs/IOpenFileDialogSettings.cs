@@ -2,6 +2,5 @@ namespace Cyrono.Wpf.Framework.ViewModel.Dialogs
 {
 	public interface IOpenFileDialogSettings : IFileDialogSettings
 	{
-		bool Multiselect { get; set; }
 	}
 }

@@ -12,7 +12,6 @@ namespace Cyrono.Enc.Business.Service
             SystemeinstellungService = new SystemeinstellungService(katalogData);
             StufeSemesterKursArtBenotungGesperrtService = new StufeSemesterKursArtBenotungGesperrtService(katalogData);
             ZentraleAbschlussarbeitService = new ZentraleAbschlussarbeitService(katalogData);
-            ZentraleAufgabeTreeService = new ZentraleAufgabeTreeService(katalogData);
             SchulNotenService = new SchulNotenService(katalogData, encConfigurationService);
             KursArtService = new KursArtService(katalogData);
             KursOptionService = new KursOptionService(katalogData);
@@ -29,7 +28,6 @@ namespace Cyrono.Enc.Business.Service
         public SystemeinstellungService SystemeinstellungService { get; }
         public StufeSemesterKursArtBenotungGesperrtService StufeSemesterKursArtBenotungGesperrtService { get; }
         public ZentraleAbschlussarbeitService ZentraleAbschlussarbeitService { get; }
-        public ZentraleAufgabeTreeService ZentraleAufgabeTreeService { get; }
         public SchulNotenService SchulNotenService { get; }
         public KursArtService KursArtService { get; }
         public KursOptionService KursOptionService { get; }

@@ -5,10 +5,8 @@ using Cyrono.Enc.Service.BusinessEntities.Common;
 
 namespace Cyrono.Enc.Business.Service.KatalogDataServices
 {
-    /// <summary>
-    /// Static container for catalogue lookups. Every getter below asks EncDataAccess.Instance
-    /// again, and nothing is cached here.
-    /// </summary>
+    // Catalogue lookups. Every getter below asks EncDataAccess.Instance again, and nothing is
+    // cached here.
     namespace Catalog
     {
         public class UnterschulformBildungskombination

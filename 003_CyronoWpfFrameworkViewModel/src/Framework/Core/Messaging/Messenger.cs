@@ -16,7 +16,6 @@ namespace Framework.Core.Messaging
 
 		private static readonly Messenger _instance = new Messenger();
 
-		private readonly object _lock = new object();
 		private readonly List<Registration> _registrations = new List<Registration>();
 
 		#endregion
@@ -35,34 +34,23 @@ namespace Framework.Core.Messaging
 		/// </summary>
 		public void RegisterObjectHandlers(object receiver)
 		{
-			if (receiver == null)
-			{
-				throw new ArgumentNullException(nameof(receiver));
-			}
-
 			var methods = receiver.GetType()
 				.GetMethods(BindingFlags.Instance | BindingFlags.Public)
 				.Where(m => m.IsDefined(typeof(MessageHandlerAttribute), true) && m.GetParameters().Length == 1)
 				.ToList();
 
-			lock (_lock)
+			RemoveDeadRegistrations();
+			if (_registrations.Any(r => ReferenceEquals(r.Receiver.Target, receiver)))
 			{
-				RemoveDeadRegistrations();
-				if (_registrations.Any(r => ReferenceEquals(r.Receiver.Target, receiver)))
-				{
-					return;
-				}
-
-				_registrations.Add(new Registration(new WeakReference(receiver), methods));
+				return;
 			}
+
+			_registrations.Add(new Registration(new WeakReference(receiver), methods));
 		}
 
 		public void UnregisterObjectHandlers(object receiver)
 		{
-			lock (_lock)
-			{
-				_registrations.RemoveAll(r => !r.Receiver.IsAlive || ReferenceEquals(r.Receiver.Target, receiver));
-			}
+			_registrations.RemoveAll(r => !r.Receiver.IsAlive || ReferenceEquals(r.Receiver.Target, receiver));
 		}
 
 		/// <summary>
@@ -72,19 +60,15 @@ namespace Framework.Core.Messaging
 		public void Send<T>(T message)
 		{
 			var messageType = message?.GetType() ?? typeof(T);
-			List<KeyValuePair<object, MethodInfo>> calls;
 
-			lock (_lock)
-			{
-				RemoveDeadRegistrations();
-				calls = _registrations
-					.Select(r => new { Receiver = r.Receiver.Target, r.Methods })
-					.Where(r => r.Receiver != null)
-					.SelectMany(r => r.Methods
-						.Where(m => m.GetParameters()[0].ParameterType.IsAssignableFrom(messageType))
-						.Select(m => new KeyValuePair<object, MethodInfo>(r.Receiver, m)))
-					.ToList();
-			}
+			RemoveDeadRegistrations();
+			var calls = _registrations
+				.Select(r => new { Receiver = r.Receiver.Target, r.Methods })
+				.Where(r => r.Receiver != null)
+				.SelectMany(r => r.Methods
+					.Where(m => m.GetParameters()[0].ParameterType.IsAssignableFrom(messageType))
+					.Select(m => new KeyValuePair<object, MethodInfo>(r.Receiver, m)))
+				.ToList();
 
 			foreach (var call in calls)
 			{

@@ -26,9 +26,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Dialogs
         public string Version => EncDataAccess.VERSION;
 
         /// <summary>
-        /// Empty while no file is open.
+        /// Null while nobody is logged in, as the file is named before the login is checked.
         /// </summary>
-        public string FileName => EncDataAccess.Instance.FileName;
+        public string FileName => EncDataAccess.Instance.IsLoggedIn ? EncDataAccess.Instance.FileName : null;
 
         /// <summary>
         /// Null while nobody is logged in.

@@ -11,12 +11,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         protected ZeugnisBemerkungBaseViewModel(ZeugnisBemerkungenType model, SchuelerViewModel schueler)
         {
             Model = model;
-            Schueler = schueler;
         }
 
         public ZeugnisBemerkungenType Model { get; }
-
-        public SchuelerViewModel Schueler { get; }
     }
 
     /// <summary>

@@ -120,8 +120,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
         /// </summary>
         protected override void OnKlasseChanged()
         {
-            // The list is rebuilt from scratch on each class change, and stays empty when the new
-            // class is null.
+            // The list and the selection are rebuilt from scratch on each class change, and stay
+            // empty when the new class is null. The field is cleared, not the property, so the
+            // setter below loads the new class even for the same course type.
+            _selectedKursArt = null;
             KursArten.Clear();
 
             if (Klasse != null)

@@ -18,12 +18,12 @@ namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 
         private void OnSchuelerSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Auswahl.Uebernehmen(ViewModel.SelectedItems, e);
+            SelectionHelper.ApplySelection(ViewModel.SelectedItems, e);
         }
 
         private void OnKatalogSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Auswahl.Uebernehmen(ViewModel.SelectedBemerkungenToAdd, e);
+            SelectionHelper.ApplySelection(ViewModel.SelectedBemerkungenToAdd, e);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Auswahl.Uebernehmen(((EignungViewModel)DataContext).SelectedItems, e);
+            SelectionHelper.ApplySelection(((EignungViewModel)DataContext).SelectedItems, e);
         }
     }
 }

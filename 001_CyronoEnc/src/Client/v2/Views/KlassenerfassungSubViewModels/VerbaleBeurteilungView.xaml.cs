@@ -12,7 +12,7 @@ namespace Cyrono.Enc.Client.v2.Views.KlassenerfassungSubViewModels
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            Auswahl.Uebernehmen(((VerbaleBeurteilungViewModel)DataContext).SelectedItems, e);
+            SelectionHelper.ApplySelection(((VerbaleBeurteilungViewModel)DataContext).SelectedItems, e);
         }
     }
 }

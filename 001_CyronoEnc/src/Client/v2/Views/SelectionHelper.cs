@@ -7,18 +7,18 @@ namespace Cyrono.Enc.Client.v2.Views
     /// Carries a list's selection over into the view model's collection of selected items, which
     /// is not bindable from XAML.
     /// </summary>
-    internal static class Auswahl
+    internal static class SelectionHelper
     {
-        public static void Uebernehmen(IList ausgewaehlt, SelectionChangedEventArgs e)
+        public static void ApplySelection(IList selectedItems, SelectionChangedEventArgs e)
         {
             foreach (var item in e.RemovedItems)
             {
-                ausgewaehlt.Remove(item);
+                selectedItems.Remove(item);
             }
 
             foreach (var item in e.AddedItems)
             {
-                ausgewaehlt.Add(item);
+                selectedItems.Add(item);
             }
         }
     }
