@@ -34,17 +34,16 @@ namespace Framework.Core.Messaging
 		/// </summary>
 		public void RegisterObjectHandlers(object receiver)
 		{
-			var methods = receiver.GetType()
-				.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-				.Where(m => m.IsDefined(typeof(MessageHandlerAttribute), true) && m.GetParameters().Length == 1)
-				.ToList();
-
 			RemoveDeadRegistrations();
 			if (_registrations.Any(r => ReferenceEquals(r.Receiver.Target, receiver)))
 			{
 				return;
 			}
 
+			var methods = receiver.GetType()
+				.GetMethods(BindingFlags.Instance | BindingFlags.Public)
+				.Where(m => m.IsDefined(typeof(MessageHandlerAttribute), true) && m.GetParameters().Length == 1)
+				.ToList();
 			_registrations.Add(new Registration(new WeakReference(receiver), methods));
 		}
 
