@@ -44,6 +44,9 @@ namespace Cyrono.Enc.Tests
             login.ResetIncorrectLoginCounter();
             login.IncrementIncorrectLogins();
             Assert.Equal(30, login.WaitCounter);
+
+            // A login dialog opened again within the lockout is still blocked.
+            Assert.True(new LoginViewModel().UserIsBlocked);
         }
     }
 }

@@ -56,6 +56,10 @@ namespace Cyrono.Enc.Tests
             var kursDaten = Daten.KursDatenService.GetItemsBySchuelerId(3).Single();
             Assert.Equal(new int?[] { 2, 4, 2 }, new int?[] { kursDaten.SchulnoteID, kursDaten.FehlstundenGesamt, kursDaten.FehlstundenUnentschuldigt });
             Assert.True(seite.SaveCommand.CanExecute(null));
+
+            // Without a selected course the calculation has nothing to do.
+            seite.SelectedKurs = null;
+            KursNotenerfassungViewModel.NotenBerechnenCommand.Execute(null);
         }
 
         [Fact]
@@ -75,6 +79,11 @@ namespace Cyrono.Enc.Tests
             noten.CurrentKompetenzen.ApplyCommand.Execute(null);
             Assert.Equal("3", platzhalter.Wert);
             Assert.False(noten.CurrentKompetenzen.IsOpen);
+
+            // A subject without competence groups applies only its grade.
+            noten.MultinotenKursEditCommand.Execute(Schueler(noten, 1).FachNoten.Single(f => f.FachBezeichnung == "Mathematik"));
+            noten.CurrentKompetenzen.ApplyCommand.Execute(null);
+            Assert.False(noten.CurrentKompetenzen.IsOpen);
         }
 
         [Fact]
@@ -85,6 +94,19 @@ namespace Cyrono.Enc.Tests
             Assert.Equal("10a", seite.SelectedKlasse.Model.KlasseBezeichnung);
             Assert.All(seite.SubViewModels.OfType<KlassenerfassungSubViewModelBase>(), reiter => Assert.True(reiter.IsVisible));
             Assert.IsType<NotenViewModel>(seite.CurrentSubViewModel);
+        }
+
+        [Fact]
+        public void Klassenerfassung_without_a_Klasse_hides_and_empties_the_tabs()
+        {
+            var seite = Klassenerfassung();
+
+            seite.SelectedKlasse = null;
+            seite.CurrentSubViewModelIndex = seite.SubViewModels.IndexOf(Reiter<EignungViewModel>(seite));
+
+            Assert.All(seite.SubViewModels.OfType<KlassenerfassungSubViewModelBase>(), reiter => Assert.False(reiter.IsVisible));
+            Assert.Empty(Reiter<KopfnotenViewModel>(seite).SchuelerMitKopfnoten);
+            Assert.Empty(Reiter<KompetenzenFoerderprognoseViewModel>(seite).SchuelerMitKompetenzenFoerderprognose);
         }
 
         [Fact]
@@ -260,9 +282,11 @@ namespace Cyrono.Enc.Tests
             Beispiel.Anmelden("beispiel-zentral.xml");
             var seite = (ZentraleAbschlussarbeitenViewModel)new EncMainViewModel().ActiveViewModel;
             var anna = seite.SelectedSchuelerListe.Single(s => s.SchuelerItemType.SchuelerID == 1);
+            var ben = seite.SelectedSchuelerListe.Single(s => s.SchuelerItemType.SchuelerID == 2);
+            var aufgaben = EncDataAccess.Instance.KatalogService.ZentraleAufgabeService.GetItemsByZentraleAbschlussArbeitId(1);
 
             // This is how the grid prepares the row and enters the points of one task.
-            anna.SetAbschlussarbeiten(EncDataAccess.Instance.KatalogService.ZentraleAufgabeService.GetItemsByZentraleAbschlussArbeitId(1), 1, seite.SelectedKurs.Model.FachId);
+            anna.SetAbschlussarbeiten(aufgaben, 1, seite.SelectedKurs.Model.FachId);
             anna.AbschlussArbeiten["2"].Punkte = 25;
             anna.BerechnePunkte();
 
@@ -270,6 +294,14 @@ namespace Cyrono.Enc.Tests
             Assert.Equal(40m, pruefungsfach.PruefungsfachGesamtpunkteDecimal);
             Assert.Equal(2, pruefungsfach.SchriftlicheSchulnotenID);
             Assert.Equal(2, pruefungsfach.GesamtSchulnotenID);
+
+            // Ben has no exam subject yet: preparing his row again adds it only once.
+            ben.SetAbschlussarbeiten(aufgaben, 1, seite.SelectedKurs.Model.FachId);
+            ben.SetAbschlussarbeiten(aufgaben, 1, seite.SelectedKurs.Model.FachId);
+            Assert.Single(Daten.PruefungsfachService.GetItemsBySchuelerId(2));
+
+            // Every parameter is optional.
+            ben.SetAbschlussarbeiten();
         }
     }
 }

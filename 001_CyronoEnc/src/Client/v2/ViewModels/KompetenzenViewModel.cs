@@ -16,7 +16,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
     /// </summary>
     public sealed class KompetenzenViewModel : EncViewModelBase
     {
-        public List<KompetenzViewModel> FlattenedList { get; private set; }
+        public List<KompetenzViewModel> FlattenedList { get; private set; } = new List<KompetenzViewModel>();
         public KursNoteViewModel KursNote { get; }
 
         private bool _isOpen;
@@ -76,7 +76,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         {
             KursNote = kursNote;
 
-            // Without competence groups, FlattenedList is left null.
+            // Without competence groups, FlattenedList stays empty.
             if (FachHatKompetenzen)
             {
                 FlattenKompetenzenForGrid(KursNote.Model.Kompetenzgruppen);

@@ -168,7 +168,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             // (false, 5) gives 5.
             System.Func<bool, int, int?> getValue = (bool istNull, int value) => istNull ? null : (int?) value;
 
-            SelectedKurs.SchuelerKursData.ToList()
+            SelectedKurs?.SchuelerKursData.ToList()
                 .ForEach(kurs =>
                 {
                     // The old error is cleared first, so students to whom neither table applies

@@ -36,6 +36,17 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             UserIsBlocked = false;
             _loginCommand = new DelegateCommand<object>(Login, CanLogin);
             _cancelCommand = new DelegateCommand(Cancel);
+
+            // A new instance within the lockout of an earlier failure stays blocked for the rest of it.
+            if (__lastTryTime?.AddSeconds(__incorrectLoginTrys * 30) > DateTime.Now)
+            {
+                UserIsBlocked = true;
+                WaitCounter = (int)(__lastTryTime.Value.AddSeconds(__incorrectLoginTrys * 30) - DateTime.Now).TotalSeconds;
+                _timer = new DispatcherTimer(DispatcherPriority.Background);
+                _timer.Interval = TimeSpan.FromSeconds(1);
+                _timer.Tick += OnBlockedTimerTicked;
+                _timer.Start();
+            }
         }
         
         /// <summary>

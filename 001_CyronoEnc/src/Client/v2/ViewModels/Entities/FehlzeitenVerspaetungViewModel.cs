@@ -45,7 +45,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 if (Model.FehltageGesamt != value)
                 {
                     Model.FehltageGesamt = value;
-                    Model.FehltageGesamtSpecified = true;
+                    Model.FehltageGesamtSpecified = value.HasValue;
 
                     if (FehltageUnentschuldigt.HasValue)
                     {

@@ -482,7 +482,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 pfFachId = EncDataAccess.Instance.KatalogService.SystemeinstellungService.GetPruefungsfach_P2_Id();
                 pruefungsartId = EncDataAccess.Instance.KatalogService.SystemeinstellungService.GetPruefungsart_Keineintrag_Id();
             }
-            else if (EncDataAccess.Instance.KatalogService.SystemeinstellungService.FachIds_FaechergruppeFremdsprachen().Contains(fachId.Value))
+            else if (fachId.HasValue && EncDataAccess.Instance.KatalogService.SystemeinstellungService.FachIds_FaechergruppeFremdsprachen().Contains(fachId.Value))
             {
                 if (SchuelerItemType.ErsteFremdspracheFachId == fachId)
                 {
@@ -509,6 +509,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 };
 
                 EncDataAccess.Instance.CurrentUserDataService.PruefungsfachService.Add(AktuellesPruefungsFach);
+                PruefungsFaecher.Add(AktuellesPruefungsFach);
             }
         }
         public KursZentraleAbschlussarbeitViewModel(KursDatenType kursDaten)

@@ -22,8 +22,8 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         public bool ValueBool
         {
             // Inverted mapping: stored "0" reads as true and "1" as false. A non-flag placeholder
-            // reads false without parsing. On a flag, a null or non-numeric Wert throws.
-            get { return IsBool && int.Parse(Model.Wert) == 0; }
+            // reads false without parsing, and so does an empty flag. A non-numeric Wert throws.
+            get { return IsBool && !string.IsNullOrEmpty(Model.Wert) && int.Parse(Model.Wert) == 0; }
             set { if (IsBool) Model.Wert = value ? "0" : "1"; }
         }
 

@@ -52,8 +52,8 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
         {
             base.OnKlasseChanged();
             // The expected-qualification part is shown only if at least one student in the class
-            // is relevant for it. A null list hides it.
-            ShowVoraussAbschluss = Klasse.SchuelerList != null && Klasse.SchuelerList.Any(a => a.IstVoraussichtlichenAbschlussRelevant);
+            // is relevant for it. No class hides it.
+            ShowVoraussAbschluss = Klasse?.SchuelerList != null && Klasse.SchuelerList.Any(a => a.IstVoraussichtlichenAbschlussRelevant);
         }
         #endregion
             
@@ -296,7 +296,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
 
         protected override void OnActivating()
         {
-            var tmp = Klasse.SchuelerList.First().AnzahlFaecher;
+            var tmp = Klasse?.SchuelerList.FirstOrDefault()?.AnzahlFaecher;
             base.OnActivating();
         }
         #endregion

@@ -41,7 +41,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
             base.OnKlasseChanged();
             // A null configuration flag counts as excluded. A student is listed only with the flag
             // true and an existing forecast.
-            SchuelerMitKompetenzenFoerderprognose = Klasse.SchuelerList.Where(a =>
+            SchuelerMitKompetenzenFoerderprognose = Klasse?.SchuelerList.Where(a =>
             {
                 if (a.Configuration.KompetenzenFoerderprognose.HasValue)
                 {
@@ -52,7 +52,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
                 }
 
                 return false;
-            }).ToList();
+            }).ToList() ?? new List<SchuelerViewModel>();
 
             // Completeness is recalculated on every class change, so the tab shows the current
             // state of each listed student.

@@ -32,7 +32,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
             base.OnKlasseChanged();
             // Same predicate as SubViewModelIsVisible, so the tab is visible exactly when this
             // list is non-empty.
-            SchuelerMitKopfnoten = Klasse.SchuelerList.Where(a => a.Configuration.AnzeigeKopfnoten).ToList();
+            SchuelerMitKopfnoten = Klasse?.SchuelerList.Where(a => a.Configuration.AnzeigeKopfnoten).ToList() ?? new List<SchuelerViewModel>();
             foreach (var schueler in SchuelerMitKopfnoten)
             {
                 // Completeness is recomputed for each listed student whenever the class changes.
