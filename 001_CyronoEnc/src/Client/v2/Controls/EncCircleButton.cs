@@ -97,7 +97,8 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         private void OnIsEnabledChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // Until the template parts exist, a change of IsEnabled does not change any colours.
+            // Until the template parts exist, a change of IsEnabled does not change any colours;
+            // OnApplyTemplate applies a disabled state then.
             if (_ellipse is null || _path is null)
             {
                 return;
@@ -124,6 +125,12 @@ namespace Cyrono.Enc.Client.v2.Controls
 
             _path = GetTemplateChild("PART_Path") as Path;
             _ellipse = GetTemplateChild("PART_Ellipse") as Ellipse;
+
+            // A button disabled before its template was applied gets the disabled colouring now.
+            if (!IsEnabled)
+            {
+                OnIsEnabledChanged(this, new DependencyPropertyChangedEventArgs(IsEnabledProperty, true, false));
+            }
 
             // Data is recomputed here as well as in the Kind callback, so a Kind set in an
             // initializer still applies.
