@@ -94,7 +94,12 @@ namespace Cyrono.Enc.Client.v2.Controls
             // delimiters.
             var pmviewmodel = _viewModel.Platzhalter.FirstOrDefault(p => p.Model.Bezeichnung == platzhalterName);
 
-            if (pmviewmodel.IsString)
+            // A name without a matching placeholder has no value to edit and stays plain text.
+            if (pmviewmodel == null)
+            {
+                AddRun(container, platzhalterName);
+            }
+            else if (pmviewmodel.IsString)
             {
                 var textbox = new TextBox();
 
