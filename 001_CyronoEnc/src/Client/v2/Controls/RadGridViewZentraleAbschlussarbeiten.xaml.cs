@@ -16,6 +16,11 @@ namespace Cyrono.Enc.Client.v2.Controls
 {
     public partial class RadGridViewZentraleAbschlussarbeiten : RadGridView
     {
+        /// <summary>
+        /// The row of the cell last passed to CellValidating; PunkteConverter writes its points.
+        /// </summary>
+        private KursZentraleAbschlussarbeitViewModel _editedItem;
+
         public Style GesperrteNoteStyle
         {
             get { return (Style)GetValue(GesperrteNoteStyleProperty); }
@@ -205,14 +210,15 @@ namespace Cyrono.Enc.Client.v2.Controls
 
 
         /// <summary>
-        /// Handles edits in every column. The row comes from SelectedItem, not from the edited
-        /// cell, so it relies on the edited row being the selected one. Oral and written grade
+        /// Handles edits in every column. The row is the edited cell's item, which need not be
+        /// the selected one, and is kept for PunkteConverter. Oral and written grade
         /// columns only trigger a recalculation here. Task point cells are range-checked before the
         /// points and grades are recalculated.
         /// </summary>
         private void RadGridViewZentraleAbschlussarbeiten_CellValidating(object sender, GridViewCellValidatingEventArgs e)
         {
-            KursZentraleAbschlussarbeitViewModel item = (sender as RadGridView).SelectedItem as KursZentraleAbschlussarbeitViewModel;
+            KursZentraleAbschlussarbeitViewModel item = e.Cell.DataContext as KursZentraleAbschlussarbeitViewModel;
+            _editedItem = item;
 
             if ((e.Cell.Column.UniqueName == "MuendlicheSchulnote") && Pruefungsfach1bis3().Contains(item.AktuellesPruefungsFach.PruefungsfachID))
             {
@@ -242,14 +248,14 @@ namespace Cyrono.Enc.Client.v2.Controls
                 // Clears the row's previous error first, so a corrected value removes the old
                 // message. Every rejection below sets a new one.
                 item.ResetError();
-                int num = -1;
+                int num = 0;
 
-                // Empty text short-circuits before TryParse, so num keeps -1, passes the check
-                // below and later clears the points. For example, with max 20, the text 25 is
-                // rejected and the text 12 is accepted.
+                // Empty text short-circuits before TryParse, so num keeps 0, passes the check
+                // below and later clears the points. For example, with max 20, the texts 25 and -3
+                // are rejected and the text 12 is accepted.
                 if (string.IsNullOrEmpty((e as CellRoutedEventArgs).NewValue.ToString()) || int.TryParse((e as CellRoutedEventArgs).NewValue.ToString(), out num))
                 {
-                    if (num > max)
+                    if (num < 0 || num > max)
                     {
                         e.IsValid = false;
                         e.ErrorMessage = text;
@@ -533,9 +539,9 @@ namespace Cyrono.Enc.Client.v2.Controls
                 var param = parameter as Dictionary<string, object>;
                 var zaaid = (int)param["ZentraleAufgabeId"];
                 // The grid is passed in the converter parameter because a converter has no other
-                // way to reach the selected row.
+                // way to reach the edited row, which CellValidating keeps just before this call.
                 var gridview = param["RadGridViewZentraleAbschlussarbeiten"] as RadGridViewZentraleAbschlussarbeiten;
-                var item = gridview.SelectedItem as KursZentraleAbschlussarbeitViewModel;
+                var item = gridview._editedItem;
                 var abschlussArbeit = item.AbschlussArbeiten.FirstOrDefault(x => x.Key == zaaid.ToString());
 
                 if (string.IsNullOrEmpty(value.ToString()))
