@@ -15,7 +15,7 @@ namespace Cyrono.Wpf.Framework.ViewModel
         private readonly Action<T> _action;
         private readonly uint _delay;
 
-        private readonly CancellationTokenSource _cancellationTokenSource =
+        private CancellationTokenSource _cancellationTokenSource =
             new CancellationTokenSource();
 
         public DelayedAction(Action<T> action)
@@ -33,12 +33,12 @@ namespace Cyrono.Wpf.Framework.ViewModel
         }
 
         /// <summary>
-        /// The token source is never replaced, so once cancelled, every later Invoke on this
-        /// instance is cancelled too.
+        /// Cancels the invokes that are waiting out their delay. The token source is replaced, so a
+        /// later Invoke on this instance runs again.
         /// </summary>
         public void Cancel()
         {
-            _cancellationTokenSource.Cancel();
+            Interlocked.Exchange(ref _cancellationTokenSource, new CancellationTokenSource()).Cancel();
         }
 
         public void Invoke()
@@ -63,16 +63,20 @@ namespace Cyrono.Wpf.Framework.ViewModel
 
         private Task WaitAndInvoke(uint delay, T param)
         {
+            var token = _cancellationTokenSource.Token;
             return Task.Run(() =>
             {
                 // Blocks a pool thread for the delay in milliseconds, so the caller's thread stays
-                // free.
-                SpinWait.SpinUntil(() => false, (int)delay);
+                // free. A Cancel during the delay ends the wait and skips the action.
+                if (SpinWait.SpinUntil(() => token.IsCancellationRequested, (int)delay))
+                {
+                    return;
+                }
                 // Send waits until the action has finished on the captured context.
                 _synchronizationContext.Send(
                     state => { _action((T)state); },
                     param);
-            }, _cancellationTokenSource.Token);
+            });
         }
     }
 }

@@ -393,9 +393,9 @@ namespace Cyrono.Wpf.Framework.ViewModel
                 return;
             }
 
-            // Hooks are registered against the command name without the prefix, so pre-calls,
-            // handlers and post-calls use commandName.
-            if (!HandlePrecalls(commandName))
+            // Hooks are registered against the method name with the EXEC_ prefix, so pre-calls,
+            // handlers and post-calls use methodInfo.Name.
+            if (!HandlePrecalls(methodInfo.Name))
             {
                 return;
             }
@@ -410,13 +410,13 @@ namespace Cyrono.Wpf.Framework.ViewModel
             }
             catch (Exception e)
             {
-                if (!HandleMethodCanRunIntoException(commandName, e))
+                if (!HandleMethodCanRunIntoException(methodInfo.Name, e))
                 {
                     throw e;
                 }
             }
             // Post-calls also run after an exception that a handler accepted.
-            HandlePostcalls(commandName);
+            HandlePostcalls(methodInfo.Name);
         }
 
         internal bool ExecuteViewModelCommandsCanExecute(string commandName, object parameter)

@@ -12,7 +12,9 @@ namespace Cyrono.Wpf.Framework.ViewModel
 		#region Konstruktoren
 
 		public MethodRunIntoExceptionExecutePropertyAttribute(string dependencyMethodName) : base(dependencyMethodName)
-		{ }
+		{
+			DependencyMethodName = dependencyMethodName;
+		}
 
 		#endregion
 

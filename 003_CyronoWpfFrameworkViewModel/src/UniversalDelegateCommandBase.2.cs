@@ -186,7 +186,8 @@ namespace Cyrono.Wpf.Framework.ViewModel
 
 		void ICommand.Execute(object parameter)
 		{
-			Execute((T) parameter);
+			// Like CanExecute, a null parameter becomes default(T) instead of failing to unbox.
+			Execute(parameter == null ? default(T) : (T) parameter);
 		}
 
 		#endregion

@@ -162,12 +162,15 @@ namespace Cyrono.Wpf.Framework.ViewModel
 			action();
 		}
 
-		protected void DispatchedExecute<T>(Action<T> action)
+		protected void DispatchedExecute<T>(Action<T> action, T parameter)
 		{
 			if (Dispatcher.CurrentDispatcher.Thread != Application.Current.Dispatcher.Thread)
 			{
-				Application.Current.Dispatcher.Invoke(action);
+				Application.Current.Dispatcher.Invoke(action, parameter);
+				return;
 			}
+
+			action(parameter);
 		}
 
 		protected T DispatchedExecute<T>(Func<T> function)

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading;
+using System.Windows.Input;
 using Cyrono.Wpf.Framework.ViewModel;
 using Framework.Core.Messaging;
 using Xunit;
@@ -72,6 +75,81 @@ namespace Cyrono.Enc.Tests
 
             Assert.Contains(nameof(EmpfaengerViewModel.Anzeige), gemeldet);
             Assert.Equal("Schüler Anna", viewModel.Anzeige);
+        }
+
+        public class BefehlViewModel : ViewModelBase
+        {
+            public BefehlViewModel() : base(true)
+            {
+            }
+
+            public List<string> Ablauf { get; } = new List<string>();
+
+            public DelegateCommand<object> Speichern => Get<DelegateCommand<object>>();
+
+            public bool Vorher() { Ablauf.Add("vorher"); return true; }
+
+            public void Nachher() { Ablauf.Add("nachher"); }
+
+            public bool Fehler(string methodName, Exception exception) { Ablauf.Add("fehler " + methodName); return true; }
+
+            [MethodBeforeExecuteProperty(nameof(Vorher))]
+            [MethodAfterExecuteProperty(nameof(Nachher))]
+            [MethodRunIntoExceptionExecuteProperty(nameof(Fehler))]
+            public void EXEC_Speichern(object parameter)
+            {
+                Ablauf.Add("speichern");
+                throw new InvalidOperationException();
+            }
+        }
+
+        [Fact]
+        public void Command_runs_the_hooks_of_its_method_and_a_handled_exception_stays_handled()
+        {
+            var viewModel = new BefehlViewModel();
+
+            viewModel.Speichern.Execute(null);
+
+            Assert.Equal(new[] { "vorher", "speichern", "fehler EXEC_Speichern", "nachher" }, viewModel.Ablauf);
+        }
+
+        [Fact]
+        public void Command_with_a_value_type_parameter_executes_with_default_when_no_parameter_is_bound()
+        {
+            var erhalten = -1;
+            ICommand command = new DelegateCommand<int>(x => erhalten = x);
+
+            Assert.True(command.CanExecute(null));
+            command.Execute(null);
+
+            Assert.Equal(0, erhalten);
+        }
+
+        // The action goes back through the synchronization context that xunit sets for the test.
+        [Fact]
+        public void Delayed_action_does_not_run_when_cancelled_during_its_delay()
+        {
+            var gelaufen = new ManualResetEventSlim();
+            var action = new DelayedAction<int>(x => gelaufen.Set(), 200);
+
+            action.Invoke(1);
+            action.Cancel();
+
+            Assert.False(gelaufen.Wait(500));
+        }
+
+        [Fact]
+        public void Delayed_action_runs_when_invoked_after_a_cancel()
+        {
+            var erhalten = new List<int>();
+            var gelaufen = new ManualResetEventSlim();
+            var action = new DelayedAction<int>(x => { erhalten.Add(x); gelaufen.Set(); }, 10);
+
+            action.Cancel();
+            action.Invoke(2);
+
+            Assert.True(gelaufen.Wait(2000));
+            Assert.Equal(new[] { 2 }, erhalten);
         }
     }
 }

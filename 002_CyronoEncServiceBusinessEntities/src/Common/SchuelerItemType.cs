@@ -455,7 +455,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
             }
             set
             {
-                this.klasseIDField = value.GetValueOrDefault();
+                this.klasseIDField = value;
                 this.klasseIDFieldSpecified = value.HasValue;
             }
         }

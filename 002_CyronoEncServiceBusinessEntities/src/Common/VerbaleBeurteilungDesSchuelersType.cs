@@ -131,7 +131,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
             }
             set
             {
-                this.LeistungsdatenBeurteilungIDField = value.GetValueOrDefault();
+                this.LeistungsdatenBeurteilungIDField = value;
                 this.LeistungsdatenBeurteilungIDFieldSpecified = value.HasValue;
             }
         }
