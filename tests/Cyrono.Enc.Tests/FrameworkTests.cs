@@ -127,24 +127,13 @@ namespace Cyrono.Enc.Tests
 
         // The action goes back through the synchronization context that xunit sets for the test.
         [Fact]
-        public void Delayed_action_does_not_run_when_cancelled_during_its_delay()
-        {
-            var gelaufen = new ManualResetEventSlim();
-            var action = new DelayedAction<int>(x => gelaufen.Set(), 200);
-
-            action.Invoke(1);
-            action.Cancel();
-
-            Assert.False(gelaufen.Wait(500));
-        }
-
-        [Fact]
-        public void Delayed_action_runs_when_invoked_after_a_cancel()
+        public void Delayed_action_skips_an_invoke_cancelled_during_its_delay_and_runs_a_later_one()
         {
             var erhalten = new List<int>();
             var gelaufen = new ManualResetEventSlim();
-            var action = new DelayedAction<int>(x => { erhalten.Add(x); gelaufen.Set(); }, 10);
+            var action = new DelayedAction<int>(x => { erhalten.Add(x); gelaufen.Set(); }, 200);
 
+            action.Invoke(1);
             action.Cancel();
             action.Invoke(2);
 
