@@ -38,10 +38,11 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             _cancelCommand = new DelegateCommand(Cancel);
 
             // A new instance within the lockout of an earlier failure stays blocked for the rest of it.
-            if (__lastTryTime?.AddSeconds(__incorrectLoginTrys * 30) > DateTime.Now)
+            var blockedUntil = __lastTryTime?.AddSeconds(__incorrectLoginTrys * 30);
+            if (blockedUntil > DateTime.Now)
             {
                 UserIsBlocked = true;
-                WaitCounter = (int)(__lastTryTime.Value.AddSeconds(__incorrectLoginTrys * 30) - DateTime.Now).TotalSeconds;
+                WaitCounter = (int)(blockedUntil.Value - DateTime.Now).TotalSeconds;
                 _timer = new DispatcherTimer(DispatcherPriority.Background);
                 _timer.Interval = TimeSpan.FromSeconds(1);
                 _timer.Tick += OnBlockedTimerTicked;
