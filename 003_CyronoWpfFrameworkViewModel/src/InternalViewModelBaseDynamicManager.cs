@@ -11,7 +11,7 @@ namespace Cyrono.Wpf.Framework.ViewModel
 
     /////////////
     /// This class handles only the message passing to its according peer object
-    /// Strictly opposite to a plain?function call, were the receiver might handle the call itself.
+    /// Strictly opposite to a plain function call, where the receiver might handle the call itself.
     /////////////
     internal sealed class InternalViewModelBaseDynamicManager : IDisposable
     {
@@ -309,10 +309,10 @@ namespace Cyrono.Wpf.Framework.ViewModel
 
         internal void HandlePostcalls(string methodName)
         {
-            var methodsWithPrecallDefinitions = _methodsWithPostcallAttribute.Where(a => a.Value.Contains(methodName));
+            var methodsWithPostcallDefinitions = _methodsWithPostcallAttribute.Where(a => a.Value.Contains(methodName));
             // All is used only to walk the sequence. The lambda always returns true, so every
             // matching post-call runs and the result is discarded.
-            var t = methodsWithPrecallDefinitions.All(mDef =>
+            methodsWithPostcallDefinitions.All(mDef =>
             {
                 ExecuteMethod(mDef.Key);
                 return true;
@@ -347,17 +347,17 @@ namespace Cyrono.Wpf.Framework.ViewModel
                 return _cachedMethodInfos[methodName];
             }
 
-            var t = _viewModelPolymorphedType;
+            var type = _viewModelPolymorphedType;
             // Public lookup comes first and non-public second. Either lookup throws
             // AmbiguousMatchException when the name is overloaded.
-            var m = t.GetMethod(methodName) ?? t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m != null)
+            var methodInfo = type.GetMethod(methodName) ?? type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (methodInfo != null)
             {
                 // A method that cannot be found is not cached, so it is looked up again on every
                 // call.
-                _cachedMethodInfos.TryAdd(methodName, m);
+                _cachedMethodInfos.TryAdd(methodName, methodInfo);
             }
-            return m;
+            return methodInfo;
         }
 
         /// <summary>

@@ -265,10 +265,10 @@ namespace Cyrono.Wpf.Framework.ViewModel
 				return;
 			}
 
-			foreach (var dependencyProperityName in _manager.GetAllPropertyNamesDependsOnPropertysChanged(propertyName))
+			foreach (var dependencyPropertyName in _manager.GetAllPropertyNamesDependsOnPropertysChanged(propertyName))
 			{
-				RaisePropertyChanged(dependencyProperityName);
-				_manager.RaiseCanExecuteChanged(dependencyProperityName);
+				RaisePropertyChanged(dependencyPropertyName);
+				_manager.RaiseCanExecuteChanged(dependencyPropertyName);
 			}
 		}
 
