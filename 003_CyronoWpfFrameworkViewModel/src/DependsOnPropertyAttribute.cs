@@ -20,7 +20,7 @@ namespace Cyrono.Wpf.Framework.ViewModel
         }
 
         /// <summary>
-        ///     Возвращает или устанавливает не зависимое свойство
+        ///     Gets or sets the independent property, the one this member depends on
         /// </summary>
         public string Dependency { get; private set; }
 

@@ -3,7 +3,7 @@ namespace Cyrono.Wpf.Framework.ViewModel
     using System;
 
     /// <summary>
-    ///     Пометка для того, чтобы это свойство/функция могли быть использованы при разработке в конструкторе
+    ///     Marks a property or function so that it can be used at design time in the designer
     /// </summary>
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter,
         Inherited = true)]
