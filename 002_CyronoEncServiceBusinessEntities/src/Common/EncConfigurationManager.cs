@@ -21,7 +21,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
             {
                 if (!CyronoConstants.STUFE_SEMESTER_ID_NDHS_LIST.Contains(configItem.StufeSemesterID))
                 {
-                    configItem.NotentypIDKopfnoten = 8;
+                    configItem.NotentypIDKopfnoten = CyronoConstants.NOTEN_TYP_KOPFNOTEN;
                     stufe2Configuration[configItem.StufeSemesterID] = configItem;
                 }
             }
@@ -142,13 +142,13 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
 
             if (IsExternerSchueler(schueler))
             {
-                if (schueler.NotenTypId.HasValue && (schueler.NotenTypId.Value == 2))
+                if (schueler.NotenTypId.HasValue && (schueler.NotenTypId.Value == CyronoConstants.NOTEN_TYP_NOTEN))
                 {
                     schueler.NullableStufeSemesterID = EXTERNE_SCHUELER_NOTEN_STUFE_SEMESTER_ID;
                 }
-                else if (schueler.NotenTypId.HasValue && (schueler.NotenTypId.Value == 3))
+                else if (schueler.NotenTypId.HasValue && (schueler.NotenTypId.Value == CyronoConstants.NOTEN_TYP_PUNKTE))
                 {
-                    schueler.NullableStufeSemesterID = EXTERNE_SCHUELER_PUNKTE_STUFE_SEMESTER_ID; ;
+                    schueler.NullableStufeSemesterID = EXTERNE_SCHUELER_PUNKTE_STUFE_SEMESTER_ID;
                 }
 
                 else
@@ -179,8 +179,8 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
                 NotenerfassungKursweise = false,
                 StufeSemesterID = NDHS_KLASSENWEISE_STUFE_SEMESTER_ID,
                 Versetzungserfassung = true,
-                NotentypID = 2,
-                NotentypIDKopfnoten = 8,
+                NotentypID = CyronoConstants.NOTEN_TYP_NOTEN,
+                NotentypIDKopfnoten = CyronoConstants.NOTEN_TYP_KOPFNOTEN,
             };
 
             EncConfigurationItemType kursweiseNDHS = new EncConfigurationItemType
@@ -192,8 +192,8 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
                 NotenerfassungKursweise = true,
                 StufeSemesterID = NDHS_KURSWEISE_STUFE_SEMESTER_ID,
                 Versetzungserfassung = false,
-                NotentypID = 2,
-                NotentypIDKopfnoten = 8,
+                NotentypID = CyronoConstants.NOTEN_TYP_NOTEN,
+                NotentypIDKopfnoten = CyronoConstants.NOTEN_TYP_KOPFNOTEN,
             };
 
             EncConfigurationItemType externerSchuelerBewertetInNoten = new EncConfigurationItemType
@@ -205,8 +205,8 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
                 NotenerfassungKursweise = true,
                 StufeSemesterID = EXTERNE_SCHUELER_NOTEN_STUFE_SEMESTER_ID,
                 Versetzungserfassung = false,
-                NotentypID = 2,  //Noten
-                NotentypIDKopfnoten = 8,
+                NotentypID = CyronoConstants.NOTEN_TYP_NOTEN,  //Noten
+                NotentypIDKopfnoten = CyronoConstants.NOTEN_TYP_KOPFNOTEN,
             };
 
             EncConfigurationItemType externerSchuelerBewertetInPunkten = new EncConfigurationItemType
@@ -218,8 +218,8 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
                 NotenerfassungKursweise = true,
                 StufeSemesterID = EXTERNE_SCHUELER_PUNKTE_STUFE_SEMESTER_ID,
                 Versetzungserfassung = false,
-                NotentypID = 3,  //Punkte
-                NotentypIDKopfnoten = 8,
+                NotentypID = CyronoConstants.NOTEN_TYP_PUNKTE,  //Punkte
+                NotentypIDKopfnoten = CyronoConstants.NOTEN_TYP_KOPFNOTEN,
             };
 
             EncConfigurationItemType fallbackConfig = new EncConfigurationItemType
