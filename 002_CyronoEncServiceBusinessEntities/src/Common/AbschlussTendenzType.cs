@@ -68,7 +68,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         {
             get
             {
-                return ((this.KatalogSchluessel.Equals("-") ? "" : this.KatalogSchluessel + " - ")) + this.KatalogWert;
+                return (this.KatalogSchluessel.Equals("-") ? "" : this.KatalogSchluessel + " - ") + this.KatalogWert;
             }
         }
     }

@@ -290,7 +290,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         public string Login { get; set; }
 
         [XmlIgnore()]
-        public int? NullableKopfnotenID { get { if (KopfnotenIDSpecified) { return (int?)this.KopfnotenID; } else { return null; } } set { this.KopfnotenID = value.GetValueOrDefault(); this.KopfnotenIDSpecified = value.HasValue; } }
+        public int? NullableKopfnotenID { get { if (KopfnotenIDSpecified) { return this.KopfnotenID; } else { return null; } } set { this.KopfnotenID = value.GetValueOrDefault(); this.KopfnotenIDSpecified = value.HasValue; } }
         [XmlElement()]
         public string Kompetenz1Bezeichnung { get; set; }
         [XmlElement()]
@@ -321,19 +321,19 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         public int? NullableKompetenzSchulnoteId7 { get; set; }
         #region Properties
         [XmlIgnore()]
-        public decimal? NullableDurchschnittsnote { get { if (DurchschnittsnoteSpecified) { return (decimal?)this.Durchschnittsnote; } else { return null; } } set { this.Durchschnittsnote = value.GetValueOrDefault(); this.DurchschnittsnoteSpecified = value.HasValue; } }
+        public decimal? NullableDurchschnittsnote { get { if (DurchschnittsnoteSpecified) { return this.Durchschnittsnote; } else { return null; } } set { this.Durchschnittsnote = value.GetValueOrDefault(); this.DurchschnittsnoteSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public decimal? NullableGesamtNoteBBU { get { if (GesamtNoteBBUSpecified) { return (decimal?)this.GesamtNoteBBU; } else { return null; } } set { this.GesamtNoteBBU = value.GetValueOrDefault(); this.GesamtNoteBBUSpecified = value.HasValue; } }
+        public decimal? NullableGesamtNoteBBU { get { if (GesamtNoteBBUSpecified) { return this.GesamtNoteBBU; } else { return null; } } set { this.GesamtNoteBBU = value.GetValueOrDefault(); this.GesamtNoteBBUSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public decimal? NullableZusatznote1 { get { if (Zusatznote1Specified) { return (decimal?)this.Zusatznote1; } else { return null; } } set { this.Zusatznote1 = value.GetValueOrDefault(); this.Zusatznote1Specified = value.HasValue; } }
+        public decimal? NullableZusatznote1 { get { if (Zusatznote1Specified) { return this.Zusatznote1; } else { return null; } } set { this.Zusatznote1 = value.GetValueOrDefault(); this.Zusatznote1Specified = value.HasValue; } }
 
         [XmlIgnore()]
-        public decimal? NullableZusatznote2 { get { if (Zusatznote2Specified) { return (decimal?)this.Zusatznote2; } else { return null; } } set { this.Zusatznote2 = value.GetValueOrDefault(); this.Zusatznote2Specified = value.HasValue; } }
+        public decimal? NullableZusatznote2 { get { if (Zusatznote2Specified) { return this.Zusatznote2; } else { return null; } } set { this.Zusatznote2 = value.GetValueOrDefault(); this.Zusatznote2Specified = value.HasValue; } }
 
         [XmlIgnore()]
-        public decimal? NullableZusatznote3 { get { if (Zusatznote3Specified) { return (decimal?)this.Zusatznote3; } else { return null; } } set { this.Zusatznote3 = value.GetValueOrDefault(); this.Zusatznote3Specified = value.HasValue; } }
+        public decimal? NullableZusatznote3 { get { if (Zusatznote3Specified) { return this.Zusatznote3; } else { return null; } } set { this.Zusatznote3 = value.GetValueOrDefault(); this.Zusatznote3Specified = value.HasValue; } }
         #endregion
     }
 }

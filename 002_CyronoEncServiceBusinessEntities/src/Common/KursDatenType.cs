@@ -502,16 +502,16 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         public int FachId{ get; set; }
 
         [XmlIgnore()]
-        public int? NullableLeistungsdatenEndnoteID { get { if (LeistungsdatenEndnoteIDSpecified) { return (int?)this.LeistungsdatenEndnoteID; } else { return null; } } set { this.LeistungsdatenEndnoteID = value.GetValueOrDefault(); this.LeistungsdatenEndnoteIDSpecified = value.HasValue; } }
+        public int? NullableLeistungsdatenEndnoteID { get { if (LeistungsdatenEndnoteIDSpecified) { return this.LeistungsdatenEndnoteID; } else { return null; } } set { this.LeistungsdatenEndnoteID = value.GetValueOrDefault(); this.LeistungsdatenEndnoteIDSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public short? NullableFehlstundenGesamt { get { if (FehlstundenGesamtSpecified) { return (short?)this.FehlstundenGesamt; } else { return null; } } set { this.FehlstundenGesamt = value.GetValueOrDefault(); this.FehlstundenGesamtSpecified = value.HasValue; } }
+        public short? NullableFehlstundenGesamt { get { if (FehlstundenGesamtSpecified) { return this.FehlstundenGesamt; } else { return null; } } set { this.FehlstundenGesamt = value.GetValueOrDefault(); this.FehlstundenGesamtSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public short? NullableFehlstundenUnentschuldigt { get { if (FehlstundenUnentschuldigtSpecified) { return (short?)this.FehlstundenUnentschuldigt; } else { return null; } } set { this.FehlstundenUnentschuldigt = value.GetValueOrDefault(); this.FehlstundenUnentschuldigtSpecified = value.HasValue; } }
+        public short? NullableFehlstundenUnentschuldigt { get { if (FehlstundenUnentschuldigtSpecified) { return this.FehlstundenUnentschuldigt; } else { return null; } } set { this.FehlstundenUnentschuldigt = value.GetValueOrDefault(); this.FehlstundenUnentschuldigtSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public short? NullableAnzahlVerspaetungen { get { if (AnzahlVerspaetungenSpecified) { return (short?)this.AnzahlVerspaetungen; } else { return null; } } set { this.AnzahlVerspaetungen = value.GetValueOrDefault(); this.AnzahlVerspaetungenSpecified = value.HasValue; } }
+        public short? NullableAnzahlVerspaetungen { get { if (AnzahlVerspaetungenSpecified) { return this.AnzahlVerspaetungen; } else { return null; } } set { this.AnzahlVerspaetungen = value.GetValueOrDefault(); this.AnzahlVerspaetungenSpecified = value.HasValue; } }
 
         [XmlIgnore()]
         public int? NullableSchulnoteID { get { if (SchulnoteIDSpecified) { return this.SchulnoteID; } else { return null; } } set { this.SchulnoteID = value.GetValueOrDefault(); this.SchulnoteIDSpecified = value.HasValue; } }
@@ -526,7 +526,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         public int? NullableAllgTeilSchulnotenID { get { if (AllgTeilSchulnotenIDSpecified) { return this.AllgTeilSchulnotenID; } else { return null; } } set { this.AllgTeilSchulnotenID = value.GetValueOrDefault(); this.AllgTeilSchulnotenIDSpecified = value.HasValue; } }
 
         [XmlIgnore()]
-        public int? NullableKursDifferenzierungID { get { if (KursDifferenzierungIDSpecified) { return (int?)this.KursDifferenzierungID; } else { return null; } } set { this.KursDifferenzierungID = value.GetValueOrDefault(); this.KursDifferenzierungIDSpecified = value.HasValue; } }
+        public int? NullableKursDifferenzierungID { get { if (KursDifferenzierungIDSpecified) { return this.KursDifferenzierungID; } else { return null; } } set { this.KursDifferenzierungID = value.GetValueOrDefault(); this.KursDifferenzierungIDSpecified = value.HasValue; } }
         #endregion
 
 
