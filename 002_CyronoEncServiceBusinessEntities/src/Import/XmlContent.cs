@@ -277,9 +277,9 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
         }
 
         /// <summary>
-        /// Lookup index for figuring out if a Fach clearly belongs to a student
+        /// Lookup index from FachID to the subject name (Fachbezeichnung)
         /// </summary>
-        private Dictionary<int, string> fachId2fachkuerzel;
+        private Dictionary<int, string> fachId2Fachbezeichnung;
 
         /// <summary>
         /// Only subjects reachable through a teacher's PraesentationFaecherSchueler are indexed.
@@ -287,7 +287,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
         /// </summary>
         private void BuildFachIdIndex()
         {
-            fachId2fachkuerzel = new Dictionary<int, string>();
+            fachId2Fachbezeichnung = new Dictionary<int, string>();
 
             // Add everything we have via PraesentationsFach
             mContent.Export.Data.Lehrer.ToList().ForEach(lehrer =>
@@ -296,11 +296,11 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
 
                 if (praesentationFaecherSchueler != null)
                 {
-                    praesentationFaecherSchueler.ToList().ForEach(schueler =>
+                    praesentationFaecherSchueler.ToList().ForEach(praesentationsFach =>
                     {
-                        if (!fachId2fachkuerzel.ContainsKey(schueler.FachID))
+                        if (!fachId2Fachbezeichnung.ContainsKey(praesentationsFach.FachID))
                         {
-                            fachId2fachkuerzel[schueler.FachID] = schueler.Fachbezeichnung;
+                            fachId2Fachbezeichnung[praesentationsFach.FachID] = praesentationsFach.Fachbezeichnung;
                         }
                     });
                 }
@@ -317,7 +317,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
 
             if (fachId.HasValue)
             {
-                fachId2fachkuerzel.TryGetValue(fachId.Value, out fachbezeichnung);
+                fachId2Fachbezeichnung.TryGetValue(fachId.Value, out fachbezeichnung);
             }
 
             if (String.IsNullOrEmpty(fachbezeichnung))
