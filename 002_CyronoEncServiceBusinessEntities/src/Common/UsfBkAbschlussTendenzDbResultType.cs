@@ -1,5 +1,9 @@
 namespace Cyrono.Enc.Service.BusinessEntities.Common
 {
+    /// <summary>
+    /// This class carries no XML attributes, so the serializer would use the default element
+    /// names, which match these property names.
+    /// </summary>
     public partial class UsfBkAbschlussTendenzDbResultType
     {
         /// <summary>
@@ -36,10 +40,6 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
             }
         }
 
-        /// <summary>
-        /// This class carries no XML attributes, so the serializer would use the default element
-        /// names, which match these property names.
-        /// </summary>
         private int unterschulformBildungskombinationIDField;
 
         /// <remarks/>

@@ -11,7 +11,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Export
 
         public bool OnlyReLivPersonal { get; set; }
         /// <summary>
-        /// This is simply an alias of OnlyReLivPersonal, so setting one flag sets the other.
+        /// This is simply a read-only alias of OnlyReLivPersonal; it is set through that flag.
         /// </summary>
         public bool IsWebEncExport => OnlyReLivPersonal;
         public int SchulId { get; set; }
