@@ -8,9 +8,9 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
     {
 
         /// <summary>
-        /// Liste von StufeSemesterIDs (Kombination Stufe & Semester) die zu NDHS
-        /// gehören. Da weder StufeSemester-Tabelle noch StufeID in der EncConfiguration
-        /// nicht für NDHS verwendet wird, prüfen wir anhand von StufeSemesterID.
+        /// List of StufeSemesterIDs (combination of Stufe & Semester) that belong to NDHS.
+        /// Since neither the StufeSemester table nor the StufeID in the EncConfiguration
+        /// is used for NDHS, the check goes by StufeSemesterID.
         /// </summary>
         public static readonly IList<int> STUFE_SEMESTER_ID_NDHS_LIST = new List<int>();
 
@@ -18,22 +18,22 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         private const int STUFE_SEMESTER_ID_NDHS_HJ2 = -1;
 
         /// <summary>
-        /// NotentypID für Punkte im Halbjahreszeugnis/Zehnerpunkte.
+        /// NotentypID for points in the half-year report/Zehnerpunkte.
         /// </summary>
         public const int NOTEN_TYP_PUNKTE = 3;
 
         /// <summary>
-        /// NotentypID für Noten im Halbjahreszeugnis/Zehnerpunkte.
+        /// NotentypID for grades in the half-year report/Zehnerpunkte.
         /// </summary>
         public const int NOTEN_TYP_NOTEN = 2;
 
         /// <summary>
-        /// NotentypID für Kopfnoten.
+        /// NotentypID for Kopfnoten.
         /// </summary>
         public const int NOTEN_TYP_KOPFNOTEN = 8;
 
         /// <summary>
-        /// Notendefiniton mit Indikatoren
+        /// Notendefinition with indicators
         /// </summary>
         public const int NOTEN_DEFINITION_INDIKATOREN = 5;
 
@@ -44,30 +44,30 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
         public const int NOTEN_DEFINITION_INDIKATOREN_ERWEITERT = 8;
 
         /// <summary>
-        /// Schluessel Beurteilung mit verbalen Beurteilungen.
+        /// Key for assessment with verbal assessments.
         /// </summary>
         public const int NOTEN_DEFINITION_VERBAL = 7;
 
         /// <summary>
-        /// Indikatoren
+        /// Indicators
         /// </summary>
         public const int BEURTEILUNGSART_INDIKATOREN = 1;
         /// <summary>
-        /// Nur Noten
+        /// Grades only
         /// </summary>
         public const int BEURTEILUNGSART_NOTEN = 2;
 
         /// <summary>
-        ///  Notenstufen mit Klarschrift und Punkten
+        ///  Grade levels with plain text and points
         /// </summary>
         public const int BEURTEILUNGSART_PUNKTE = 3;
 
         /// <summary>
-        /// Array mit Schulnoten für nicht erbrachte Noten.
+        /// Array of Schulnoten that stand for grades not given.
         /// </summary>
         public static readonly int[] KEINE_NOTEN = { SCHULNOTE_STRICH, 45, 62};
 
-        //Schulnote für "-"
+        //Schulnote for "-"
         public const int SCHULNOTE_STRICH = 10;
 
 

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 // 
-// Dieser Quellcode wurde automatisch generiert von xsd, Version=4.0.30319.17929.
+// This source code was generated automatically by xsd, Version=4.0.30319.17929.
 // 
 
 namespace Cyrono.Enc.Service.BusinessEntities.Common

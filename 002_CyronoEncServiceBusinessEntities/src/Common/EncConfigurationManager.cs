@@ -231,7 +231,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
                 NotenerfassungKursweise = true,
                 StufeSemesterID = FALLBACK_CONFIG_STUFE_SEMESTER_ID,
                 Versetzungserfassung = false,
-                NotentypID = 0,  //keine Noten
+                NotentypID = 0,  //no grades
                 NotentypIDKopfnoten = 0,
             };
 

@@ -430,7 +430,7 @@ namespace Cyrono.Enc.Service.BusinessEntities.Common
 
         public bool IsFehlzeitenKursweise()
         {
-            // Kursweise setzt die Checkbox 'Alle Kurse' und diese nicht 'Klassenweise' voraus, Klassenweise schließt Kursweise aus
+            // Kursweise needs the checkbox 'Alle Kurse' and not 'Klassenweise'; Klassenweise rules out Kursweise
             return NotenerfassungKursweise.GetValueOrDefault(false) && !AnzeigeFehlzeitenKlassenweise.GetValueOrDefault(false);
         }
 

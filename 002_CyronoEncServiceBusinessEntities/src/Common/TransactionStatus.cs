@@ -1,17 +1,17 @@
 namespace Cyrono.Enc.Service.BusinessEntities.Common
 {
     /// <summary>
-    /// Transaktionsstatus.
+    /// Transaction status.
     /// </summary>
     public enum TransactionStatus
     {
         /// <summary>
-        /// Erfolgreich.
+        /// Succeeded.
         /// </summary>
         Ok = 0,
 
         /// <summary>
-        /// Fehlgeschlagen.
+        /// Failed.
         /// </summary>
         Failed = 1
     }

@@ -5,7 +5,7 @@ using System;
 namespace Cyrono.Enc.Service.BusinessEntities.Import
 {
     /// <summary>
-    /// Conflikt-Klasse bei unvollständigen oder inkonsistenten, zentralen Abschlussarbeiten...
+    /// Conflict class for incomplete or inconsistent central final exams...
     /// </summary>
     [Serializable]
     public class AbschlussArbeitCorrupt

@@ -5,8 +5,8 @@ using Cyrono.Enc.Service.BusinessEntities.Common;
 
 namespace Cyrono.Enc.Service.BusinessEntities.Import
 {
-    // Wrapper um den UnzippedFrame aus Common
-    // Fügt nützliche Methoden (getXYZById) hinzu...
+    // Wrapper around the UnzippedFrame from Common
+    // Adds useful methods (getXYZById)...
     public class XmlContent
     {
         private readonly UnzippedFrame mContent;
@@ -98,13 +98,13 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
         {
             SchuelerItemType schuelerItemType = GetSchuelerItem(SchuelerId);
 
-            // Ist es ein bekannter Schüler
+            // Is it a known pupil
             if (schuelerItemType != null)
             {
                 return new Schueler() { Vorname = schuelerItemType.Vorname, Nachname = schuelerItemType.Nachname, SchuelerID = schuelerItemType.SchuelerID };
             }
 
-            return null;  // nicht gefunden
+            return null;  // not found
         }
 
         /// <summary>
@@ -259,10 +259,10 @@ namespace Cyrono.Enc.Service.BusinessEntities.Import
         {
             foreach (SchuelerItemType item in mContent.Export.Data.Schueler)
             {
-                // Ist der gesuchte Schüler Klassenlehrer des gesuchten Schülers?
+                // Is the given teacher the class teacher of this pupil?
                 if (klassenLehrerKuerzel == item.KlassenLehrerKuerzel)
                 {
-                    // Eintrag in die Liste der Schüler aufnehmen
+                    // Add the entry to the list of pupils
                     yield return item;
                 }
             }
