@@ -22,7 +22,7 @@ namespace Cyrono.Enc.Business.Service
         {
             #region Fallunterscheidung
 
-            var kurArtSchluessel = KursArt.GetGrundkurs().KatalogSchluessel;
+            var gkKurArtSchluessel = KursArt.GetGrundkurs().KatalogSchluessel;
             var lkKurArtSchluessel = KursArt.GetLeistungskurs().KatalogSchluessel;
             var zkKurArtSchluessel = KursArt.GetZusatzkurs().KatalogSchluessel;
 
@@ -30,7 +30,7 @@ namespace Cyrono.Enc.Business.Service
             // type or semester.
             var allowedKursArten = new[]
             {
-                lkKurArtSchluessel, kurArtSchluessel, zkKurArtSchluessel
+                lkKurArtSchluessel, gkKurArtSchluessel, zkKurArtSchluessel
             };
 
             var stufe_11_1 = StufeSemesterArt.GetStufe_11_1().KatalogWert;
@@ -40,12 +40,12 @@ namespace Cyrono.Enc.Business.Service
             var stufe_13_1 = StufeSemesterArt.GetStufe_13_1().KatalogWert;
             var stufe_13_2 = StufeSemesterArt.GetStufe_13_2().KatalogWert;
 
-            var ssZk = new[]
+            var ssGkZkISS = new[]
             {
                 stufe_12_1, stufe_12_2, stufe_13_1, stufe_13_2
             };
 
-            var ssIgS1 = new[]
+            var ssGkZkGym = new[]
             {
                 stufe_11_1, stufe_11_2, stufe_12_1, stufe_12_2
             };
@@ -65,14 +65,14 @@ namespace Cyrono.Enc.Business.Service
             }
 
             // True for Grundkurs and Zusatzkurs, not for Leistungskurs.
-            var isLkOrZkKursart = t132_021_KatalogSchluessel == kurArtSchluessel ||
+            var isGkOrZkKursart = t132_021_KatalogSchluessel == gkKurArtSchluessel ||
                                   t132_021_KatalogSchluessel == zkKurArtSchluessel;
             var isLkKursart = t132_021_KatalogSchluessel == lkKurArtSchluessel;
 
             if (schulform.IstNotenBerechSekIIGym())
             {
                 // Gym: Grundkurs and Zusatzkurs use Table A in 11.1, 11.2, 12.1 and 12.2.
-                if (isLkOrZkKursart && ssIgS1.Contains(t007_023_StufeSemesterBezeichnung))
+                if (isGkOrZkKursart && ssGkZkGym.Contains(t007_023_StufeSemesterBezeichnung))
                 {
                     return true;
                 }
@@ -90,7 +90,7 @@ namespace Cyrono.Enc.Business.Service
             if (schulform.IstNotenBerechSekIIISS())
             {
                 // ISS runs one year later: Grundkurs and Zusatzkurs use Table A in 12.1 to 13.2.
-                if (isLkOrZkKursart && ssZk.Contains(t007_023_StufeSemesterBezeichnung))
+                if (isGkOrZkKursart && ssGkZkISS.Contains(t007_023_StufeSemesterBezeichnung))
                 {
                     return true;
                 }
@@ -145,12 +145,12 @@ namespace Cyrono.Enc.Business.Service
             var stufe_12_2 = StufeSemesterArt.GetStufe_12_2().KatalogWert;
             var stufe_13_1 = StufeSemesterArt.GetStufe_13_1().KatalogWert;
 
-            var ssGuLkGym = new[]
+            var ssGuLkISS = new[]
             {
                 stufe_12_1, stufe_12_2, stufe_13_1
             };
 
-            var ssGuLkISS = new[]
+            var ssGuLkGym = new[]
             {
                 stufe_11_1, stufe_11_2, stufe_12_1
             };
@@ -158,12 +158,12 @@ namespace Cyrono.Enc.Business.Service
             // Gym --> Stufen 11.1|11.2|12.1
             // ISS --> Stufen 12.1|12.2|13.1
 
-            if (schulform.IstNotenBerechSekIIGym() && ssGuLkISS.Contains(stufeSemesterArt))
+            if (schulform.IstNotenBerechSekIIGym() && ssGuLkGym.Contains(stufeSemesterArt))
             {
                 return true;
             }
 
-            if (schulform.IstNotenBerechSekIIISS() && ssGuLkGym.Contains(stufeSemesterArt))
+            if (schulform.IstNotenBerechSekIIISS() && ssGuLkISS.Contains(stufeSemesterArt))
             {
                 return true;
             }
@@ -208,10 +208,10 @@ namespace Cyrono.Enc.Business.Service
                 // = 10.67, which rounds to 11.
                 var result = (kl1Wert.Value + (2 * atWert.Value)) / 3;
 
-                var result2 = Schulnote.GetKursnoteByNumericalNote((int)Math.Round(result, MidpointRounding.AwayFromZero),
+                var kursnote = Schulnote.GetKursnoteByNumericalNote((int)Math.Round(result, MidpointRounding.AwayFromZero),
                     NotenTyp.GetKursnote());
 
-                return result2.Id;
+                return kursnote.Id;
             }
             else
             {
