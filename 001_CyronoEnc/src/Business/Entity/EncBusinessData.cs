@@ -37,12 +37,12 @@ namespace Cyrono.Enc.Business.Entity
     /// </summary>
     public enum Pruefungsart
     {
-        //1 - keine Prüfung 
+        //1 - no exam 
         Keine = 1,
-        //5 - Hauptschulprüfung 
+        //5 - Hauptschule exam 
         HPR = 5,
 
-        //7 - Freiwillige Zusatzprüfung 
+        //7 - voluntary additional exam 
         FRE = 7
     }
 }

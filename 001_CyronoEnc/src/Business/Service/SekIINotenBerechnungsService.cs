@@ -11,16 +11,16 @@ namespace Cyrono.Enc.Business.Service
     public class SekIINotenBerechnungsService
     {
         /// <summary>
-        /// Prüft, ob für Kursart und Stufe/Semester die Berechnung nach Tabelle A gilt.
-        /// KurArt: Grund-/Zusatzkurs -> Gym: 11.1|11.2|12.1|12.2, ISS: 12.1|12.2|13.1|13.2
-        /// KurArt: Leistungskurs -> Gym: 12.2, ISS: 13.2
+        /// Checks whether the calculation by Table A applies to the Kursart and Stufe/Semester.
+        /// KursArt: Grund-/Zusatzkurs -> Gym: 11.1|11.2|12.1|12.2, ISS: 12.1|12.2|13.1|13.2
+        /// KursArt: Leistungskurs -> Gym: 12.2, ISS: 13.2
         /// </summary>
         public bool ApplyToTabelleA(
             UnterschulformBildungskombination schulform,
             string t007_023_StufeSemesterBezeichnung,
             string t132_021_KatalogSchluessel)
         {
-            #region Fallunterscheidung
+            #region Case distinction
 
             var gkKurArtSchluessel = KursArt.GetGrundkurs().KatalogSchluessel;
             var lkKurArtSchluessel = KursArt.GetLeistungskurs().KatalogSchluessel;
@@ -110,7 +110,7 @@ namespace Cyrono.Enc.Business.Service
             return false;
         }
 
-        #region Tabelle B für 3.7.3.3 && 4.6.3.3
+        #region Table B for 3.7.3.3 && 4.6.3.3
 
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Cyrono.Enc.Business.Service
             string stufeSemesterArt,
             string kursartKatalogSchluessel)
         {
-            #region Fallunterscheidung
+            #region Case distinction
 
             var allowedKursArten = new[]
             {
@@ -238,7 +238,7 @@ namespace Cyrono.Enc.Business.Service
             decimal? atWert = null;
 
 
-            #region Fall unterscheidung
+            #region Case distinction
 
             if (kl1NoteId.HasValue)
             {
@@ -265,8 +265,8 @@ namespace Cyrono.Enc.Business.Service
             {
                 /*
                  
-                   3. Durchschnitt aus dem 1. Klausurergebnis und dem 2. Klausurergebnis wird mit dem Wert der Sonstigen Mitarbeit verrechnet. 
-                Rundung: Nachkommastellen unter 0,5 werden abgerundet; Nachkommastellen ab 0,5 werden aufgerundet 
+                   3. The average of the first and the second exam result is set off against the mark for other participation (Sonstige Mitarbeit). 
+                Rounding: decimals below 0.5 are rounded down; decimals from 0.5 are rounded up 
                  */
 
                 var firstResult = (kl1Wert.Value + kl2Wert.Value) / 2;
@@ -275,7 +275,7 @@ namespace Cyrono.Enc.Business.Service
                 var endResult = firstResult + atWert.Value;
                 endResult = endResult / 2;
 
-                // zahl muss mit 0.5 enden , ansonsten nehme ich einfach den gerundeten Wert
+                // The number must end in .5, otherwise the rounded value is simply taken
                 if (Math.Ceiling(endResult) - endResult == 0.5M)
                 {
                     // On an exact .5 both candidates are offered to the user, e.g. 11.5 gives 11
