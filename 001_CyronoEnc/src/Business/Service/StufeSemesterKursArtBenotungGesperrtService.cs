@@ -19,9 +19,9 @@ namespace Cyrono.Enc.Business.Service
         public IEnumerable<Cyrono.Enc.Service.BusinessEntities.Common.StufeSemesterKursArtBenotungGesperrtType>
             GetItems()
         {
-            var schulform = _katalogData.StufeSemesterKursArtBenotungGesperrt;
+            var items = _katalogData.StufeSemesterKursArtBenotungGesperrt;
 
-            if (schulform == null)
+            if (items == null)
             {
                 return Enumerable.Empty<StufeSemesterKursArtBenotungGesperrtType>();
             }

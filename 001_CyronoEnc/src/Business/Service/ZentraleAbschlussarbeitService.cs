@@ -16,9 +16,7 @@ namespace Cyrono.Enc.Business.Service
         /// </summary>
         public bool HatZentraleAbschlussarbeiten()
         {
-            var schulform = _katalogData;
-
-            if (schulform?.ZentraleAbschlussArbeit?.Count() == null || schulform?.ZentraleAbschlussArbeit?.Count() <= 0)
+            if (_katalogData?.ZentraleAbschlussArbeit?.Count() == null || _katalogData?.ZentraleAbschlussArbeit?.Count() <= 0)
             {
                 return false;
             }

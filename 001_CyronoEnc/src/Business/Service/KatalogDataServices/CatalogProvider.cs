@@ -126,12 +126,12 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
             int? numerischeNote = null;
             if (noteId != null)
             {
-                IEnumerable<SchulnotenType> tmp = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItems(noteId.Value);
-                int t;
+                IEnumerable<SchulnotenType> schulnoten = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItems(noteId.Value);
+                int wert;
                 // Only the first returned entry counts, and later ones are ignored.
-                if (tmp != null && tmp.Any() && Int32.TryParse(tmp.FirstOrDefault().Note, out t))
+                if (schulnoten != null && schulnoten.Any() && Int32.TryParse(schulnoten.FirstOrDefault().Note, out wert))
                 {
-                    numerischeNote = t;
+                    numerischeNote = wert;
                 }
             }
             // Id is passed back even when no numeric note was found.
