@@ -115,7 +115,7 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
         #region Getter
 
         /// <summary>
-        /// Gets the by id.
+        /// Gets the Schulnote by id.
         /// </summary>
         /// <param name="noteId">The note id.</param>
         /// <returns></returns>
@@ -172,7 +172,7 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
         /// This is a fixed id. GetKursnoteByNumericalNote compares it with NotenTypID, so it must
         /// match the catalogue entries.
         /// </summary>
-        public static NotenTyp GetKursnote() { return new NotenTyp() { Id = 3 }; }
+        public static NotenTyp GetKursnote() { return new NotenTyp() { Id = CyronoConstants.NOTEN_TYP_PUNKTE }; }
     }
     #endregion
 
