@@ -11,18 +11,18 @@ namespace Cyrono.Enc.Business.Service
     public class SekIINotenBerechnungsService
     {
         /// <summary>
-        /// Prüft, ob für Kursart und Stufe/Semester die Berechnung nach Tabelle A gilt.
-        /// KurArt: Grund-/Zusatzkurs -> Gym: 11.1|11.2|12.1|12.2, ISS: 12.1|12.2|13.1|13.2
-        /// KurArt: Leistungskurs -> Gym: 12.2, ISS: 13.2
+        /// Checks whether the calculation by Table A applies to the Kursart and Stufe/Semester.
+        /// KursArt: Grund-/Zusatzkurs -> Gym: 11.1|11.2|12.1|12.2, ISS: 12.1|12.2|13.1|13.2
+        /// KursArt: Leistungskurs -> Gym: 12.2, ISS: 13.2
         /// </summary>
         public bool ApplyToTabelleA(
             UnterschulformBildungskombination schulform,
             string t007_023_StufeSemesterBezeichnung,
             string t132_021_KatalogSchluessel)
         {
-            #region Fallunterscheidung
+            #region Case distinction
 
-            var kurArtSchluessel = KursArt.GetGrundkurs().KatalogSchluessel;
+            var gkKurArtSchluessel = KursArt.GetGrundkurs().KatalogSchluessel;
             var lkKurArtSchluessel = KursArt.GetLeistungskurs().KatalogSchluessel;
             var zkKurArtSchluessel = KursArt.GetZusatzkurs().KatalogSchluessel;
 
@@ -30,7 +30,7 @@ namespace Cyrono.Enc.Business.Service
             // type or semester.
             var allowedKursArten = new[]
             {
-                lkKurArtSchluessel, kurArtSchluessel, zkKurArtSchluessel
+                lkKurArtSchluessel, gkKurArtSchluessel, zkKurArtSchluessel
             };
 
             var stufe_11_1 = StufeSemesterArt.GetStufe_11_1().KatalogWert;
@@ -40,12 +40,12 @@ namespace Cyrono.Enc.Business.Service
             var stufe_13_1 = StufeSemesterArt.GetStufe_13_1().KatalogWert;
             var stufe_13_2 = StufeSemesterArt.GetStufe_13_2().KatalogWert;
 
-            var ssZk = new[]
+            var ssGkZkISS = new[]
             {
                 stufe_12_1, stufe_12_2, stufe_13_1, stufe_13_2
             };
 
-            var ssIgS1 = new[]
+            var ssGkZkGym = new[]
             {
                 stufe_11_1, stufe_11_2, stufe_12_1, stufe_12_2
             };
@@ -65,14 +65,14 @@ namespace Cyrono.Enc.Business.Service
             }
 
             // True for Grundkurs and Zusatzkurs, not for Leistungskurs.
-            var isLkOrZkKursart = t132_021_KatalogSchluessel == kurArtSchluessel ||
+            var isGkOrZkKursart = t132_021_KatalogSchluessel == gkKurArtSchluessel ||
                                   t132_021_KatalogSchluessel == zkKurArtSchluessel;
             var isLkKursart = t132_021_KatalogSchluessel == lkKurArtSchluessel;
 
             if (schulform.IstNotenBerechSekIIGym())
             {
                 // Gym: Grundkurs and Zusatzkurs use Table A in 11.1, 11.2, 12.1 and 12.2.
-                if (isLkOrZkKursart && ssIgS1.Contains(t007_023_StufeSemesterBezeichnung))
+                if (isGkOrZkKursart && ssGkZkGym.Contains(t007_023_StufeSemesterBezeichnung))
                 {
                     return true;
                 }
@@ -90,7 +90,7 @@ namespace Cyrono.Enc.Business.Service
             if (schulform.IstNotenBerechSekIIISS())
             {
                 // ISS runs one year later: Grundkurs and Zusatzkurs use Table A in 12.1 to 13.2.
-                if (isLkOrZkKursart && ssZk.Contains(t007_023_StufeSemesterBezeichnung))
+                if (isGkOrZkKursart && ssGkZkISS.Contains(t007_023_StufeSemesterBezeichnung))
                 {
                     return true;
                 }
@@ -110,7 +110,7 @@ namespace Cyrono.Enc.Business.Service
             return false;
         }
 
-        #region Tabelle B für 3.7.3.3 && 4.6.3.3
+        #region Table B for 3.7.3.3 && 4.6.3.3
 
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Cyrono.Enc.Business.Service
             string stufeSemesterArt,
             string kursartKatalogSchluessel)
         {
-            #region Fallunterscheidung
+            #region Case distinction
 
             var allowedKursArten = new[]
             {
@@ -145,12 +145,12 @@ namespace Cyrono.Enc.Business.Service
             var stufe_12_2 = StufeSemesterArt.GetStufe_12_2().KatalogWert;
             var stufe_13_1 = StufeSemesterArt.GetStufe_13_1().KatalogWert;
 
-            var ssGuLkGym = new[]
+            var ssGuLkISS = new[]
             {
                 stufe_12_1, stufe_12_2, stufe_13_1
             };
 
-            var ssGuLkISS = new[]
+            var ssGuLkGym = new[]
             {
                 stufe_11_1, stufe_11_2, stufe_12_1
             };
@@ -158,12 +158,12 @@ namespace Cyrono.Enc.Business.Service
             // Gym --> Stufen 11.1|11.2|12.1
             // ISS --> Stufen 12.1|12.2|13.1
 
-            if (schulform.IstNotenBerechSekIIGym() && ssGuLkISS.Contains(stufeSemesterArt))
+            if (schulform.IstNotenBerechSekIIGym() && ssGuLkGym.Contains(stufeSemesterArt))
             {
                 return true;
             }
 
-            if (schulform.IstNotenBerechSekIIISS() && ssGuLkGym.Contains(stufeSemesterArt))
+            if (schulform.IstNotenBerechSekIIISS() && ssGuLkISS.Contains(stufeSemesterArt))
             {
                 return true;
             }
@@ -208,10 +208,10 @@ namespace Cyrono.Enc.Business.Service
                 // = 10.67, which rounds to 11.
                 var result = (kl1Wert.Value + (2 * atWert.Value)) / 3;
 
-                var result2 = Schulnote.GetKursnoteByNumericalNote((int)Math.Round(result, MidpointRounding.AwayFromZero),
+                var kursnote = Schulnote.GetKursnoteByNumericalNote((int)Math.Round(result, MidpointRounding.AwayFromZero),
                     NotenTyp.GetKursnote());
 
-                return result2.Id;
+                return kursnote.Id;
             }
             else
             {
@@ -238,7 +238,7 @@ namespace Cyrono.Enc.Business.Service
             decimal? atWert = null;
 
 
-            #region Fall unterscheidung
+            #region Case distinction
 
             if (kl1NoteId.HasValue)
             {
@@ -265,8 +265,8 @@ namespace Cyrono.Enc.Business.Service
             {
                 /*
                  
-                   3. Durchschnitt aus dem 1. Klausurergebnis und dem 2. Klausurergebnis wird mit dem Wert der Sonstigen Mitarbeit verrechnet. 
-                Rundung: Nachkommastellen unter 0,5 werden abgerundet; Nachkommastellen ab 0,5 werden aufgerundet 
+                   3. The average of the first and the second exam result is set off against the mark for other participation (Sonstige Mitarbeit). 
+                Rounding: decimals below 0.5 are rounded down; decimals from 0.5 are rounded up 
                  */
 
                 var firstResult = (kl1Wert.Value + kl2Wert.Value) / 2;
@@ -275,7 +275,7 @@ namespace Cyrono.Enc.Business.Service
                 var endResult = firstResult + atWert.Value;
                 endResult = endResult / 2;
 
-                // zahl muss mit 0.5 enden , ansonsten nehme ich einfach den gerundeten Wert
+                // The number must end in .5, otherwise the rounded value is simply taken
                 if (Math.Ceiling(endResult) - endResult == 0.5M)
                 {
                     // On an exact .5 both candidates are offered to the user, e.g. 11.5 gives 11

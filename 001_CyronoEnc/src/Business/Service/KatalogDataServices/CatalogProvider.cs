@@ -115,7 +115,7 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
         #region Getter
 
         /// <summary>
-        /// Gets the by id.
+        /// Gets the Schulnote by id.
         /// </summary>
         /// <param name="noteId">The note id.</param>
         /// <returns></returns>
@@ -126,12 +126,12 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
             int? numerischeNote = null;
             if (noteId != null)
             {
-                IEnumerable<SchulnotenType> tmp = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItems(noteId.Value);
-                int t;
+                IEnumerable<SchulnotenType> schulnoten = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItems(noteId.Value);
+                int wert;
                 // Only the first returned entry counts, and later ones are ignored.
-                if (tmp != null && tmp.Any() && Int32.TryParse(tmp.FirstOrDefault().Note, out t))
+                if (schulnoten != null && schulnoten.Any() && Int32.TryParse(schulnoten.FirstOrDefault().Note, out wert))
                 {
-                    numerischeNote = t;
+                    numerischeNote = wert;
                 }
             }
             // Id is passed back even when no numeric note was found.
@@ -172,7 +172,7 @@ namespace Cyrono.Enc.Business.Service.KatalogDataServices
         /// This is a fixed id. GetKursnoteByNumericalNote compares it with NotenTypID, so it must
         /// match the catalogue entries.
         /// </summary>
-        public static NotenTyp GetKursnote() { return new NotenTyp() { Id = 3 }; }
+        public static NotenTyp GetKursnote() { return new NotenTyp() { Id = CyronoConstants.NOTEN_TYP_PUNKTE }; }
     }
     #endregion
 
