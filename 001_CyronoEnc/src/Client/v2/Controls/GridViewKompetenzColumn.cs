@@ -103,9 +103,9 @@ namespace Cyrono.Enc.Client.v2.Controls
             {
                 var textbox = new TextBox();
 
-                // Der Platzhaltermanager gibt bei {TextPlatzhalter} den Wert "{TextPlatzhalter}" zurück,
-                // wenn es den Platzhalter nicht gibt. Solle der auftreten, soll hier die Breit natürlich nicht
-                // auf 120 gesetzt werden.
+                // For {TextPlatzhalter} the placeholder manager returns the value "{TextPlatzhalter}"
+                // when the placeholder does not exist. If that happens, the width must of course not
+                // be set to 120 here.
                 if (_viewModel.KompetenzBezeichnung != "{" + platzhalterName + "}")
                         textbox.Width = 120;
                 // Input goes straight back into ValueString.

@@ -73,9 +73,9 @@ namespace Cyrono.Enc.Client.v2.Controls
 
             if (HatKompetenzenDialog(notenViewModel))
             {
-                // Wenn Schüler Kompetenzen hat,
-                // brauchen wir einen Ellipses-Button, der dann andere Kompetenzen anzeigt und
-                // eine andere Note-Schaltfläche.
+                // If the student has competences,
+                // we need an ellipsis button that then shows other competences and
+                // another grade button.
                 return new RadButton()
                 {
                     Content = "...",
@@ -101,9 +101,9 @@ namespace Cyrono.Enc.Client.v2.Controls
             return comboBox;
         }
 
-        // In der Detailansicht eines Schülers gibt es Noten mit Kompetenzen-Auswahl.
-        // Diese sind aber nur im Abitur aktiv. Von daher wird ebenfalls geprüft, ob es sich um
-        // das Abitur handelt.
+        // In a student's detail view there are grades with a choice of competences.
+        // These are active only in the Abitur, so it is also checked whether this is
+        // the Abitur.
         private bool HatKompetenzenDialog(KursNoteViewModel kursNote)
         {
             // All three must hold: an assessment type is set, the student is not external (null

@@ -393,7 +393,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.KursOptionType> kursOptionList
         = EncDataAccess.Instance.KatalogService.KursOptionService.GetItems().Where(x=>x.IstSchuelerKursZuordnung == true).ToList();
 
@@ -541,7 +541,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 
@@ -599,7 +599,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 
@@ -661,7 +661,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 

@@ -26,7 +26,7 @@ namespace Cyrono.Enc.Client.v2.Controls
         
         public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
-            // Wenn im Fach gar keine Noten vorhanden sind (= nicht belegt), dann nichts anzeigen
+            // If the subject has no grades at all (= not taken), show nothing
             var schueler = dataItem as SchuelerViewModel;
             // The header must be a string equal to FachBezeichnung. Any other header gives null,
             // and the cell falls back to the base element.
@@ -88,8 +88,8 @@ namespace Cyrono.Enc.Client.v2.Controls
                 {
                     var kursNote = schuelerFachNote.KursNoten.First();
 
-                    // Wenn nur eine Kursnote im Fach vorhanden ist, muss ein "normales" Dropdown angezeigt werden.
-                    // Es sei denn, der Schüler (Abitur!) hat Kompetenz-Auswahl.
+                    // If the subject has only one course grade, a "normal" dropdown must be shown.
+                    // Unless the student (Abitur!) has a choice of competences.
                     if (schuelerFachNote.KursNoten.Count() == 1 && !HatKompetenzenDialog(kursNote))
                     {
                         var cb = new RadComboBox();
@@ -135,9 +135,9 @@ namespace Cyrono.Enc.Client.v2.Controls
             return null;
         }
 
-        // In der Detailansicht eines Schülers gibt es Noten mit Kompetenzen-Auswahl.
-        // Diese sind aber nur im Abitur aktiv. Von daher wird ebenfalls geprüft, ob es sich um
-        // das Abitur handelt.
+        // In a student's detail view there are grades with a choice of competences.
+        // These are active only in the Abitur, so it is also checked whether this is
+        // the Abitur.
         private bool HatKompetenzenDialog(KursNoteViewModel kursNote)
         {
             // This is the same rule as in the course grade column: an assessment type is set, the

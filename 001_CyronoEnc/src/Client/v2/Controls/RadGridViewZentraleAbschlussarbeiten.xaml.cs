@@ -134,7 +134,7 @@ namespace Cyrono.Enc.Client.v2.Controls
             if (schuelerListe == null)
                 return;
 
-            // Definiere die RadGridView Columns
+            // Define the RadGridView columns
             this.FrozenColumnCount = 1;
             this.CanUserFreezeColumns = false;
             this.FrozenColumnsSplitterVisibility = Visibility.Visible;
@@ -388,7 +388,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 this.Columns.Add(newColumn);
             }
 
-            //// Summe der Punkte der (einzelnen) Aufgabenteile
+            //// Sum of the points of the (single) task parts
             var summe = aufgaben.Where(x => x.IstAufgabe).Sum(x => x.MaxPunkte);
             if (summe > 0)
             {
