@@ -66,9 +66,9 @@ namespace Cyrono.Enc.Client.v2.Controls
           };
 
       // The list is loaded anew each time editing starts. The Muendliche and Schriftlich columns
-      // pass the same argument 2; FremdspracheSchriftlich passes 9, so its list can differ.
+      // pass the same type Note; FremdspracheSchriftlich passes Punkte, so its list can differ.
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
       comboGesamtschulnoten.ItemsSource = notenList;
       comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
@@ -195,7 +195,7 @@ namespace Cyrono.Enc.Client.v2.Controls
           };
 
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
       gesamtschulnoten.ItemsSource = notenList;
       gesamtschulnoten.SelectedValuePath = "SchulnotenID";
@@ -256,9 +256,9 @@ namespace Cyrono.Enc.Client.v2.Controls
             IsReadOnly = true
           };
 
-      // This column passes 9 where the other exam columns pass 2.
+      // This column passes Punkte where the other exam columns pass Note.
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(9).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Punkte).ToList();
 
       comboGesamtschulnoten.ItemsSource = notenList;
       comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
@@ -323,7 +323,7 @@ namespace Cyrono.Enc.Client.v2.Controls
           };
 
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
       comboGesamtschulnoten.ItemsSource = notenList;
       comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
@@ -427,7 +427,7 @@ namespace Cyrono.Enc.Client.v2.Controls
     /// means. Fewer than five entries throws ArgumentOutOfRangeException when a KompetenzViewModel
     /// row is built.
     /// </summary>
-    readonly List<Service.BusinessEntities.Common.SchulnotenType> notenList = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByBeurteilungsart(1).ToList();
+    readonly List<Service.BusinessEntities.Common.SchulnotenType> notenList = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByBeurteilungsart(Service.BusinessEntities.Common.CyronoConstants.BEURTEILUNGSART_INDIKATOREN).ToList();
 
     public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
     {

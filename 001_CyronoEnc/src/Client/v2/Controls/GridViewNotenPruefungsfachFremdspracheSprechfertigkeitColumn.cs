@@ -47,8 +47,8 @@ namespace Cyrono.Enc.Client.v2.Controls
             }
             var comboBox = new RadComboBox { IsReadOnly=true };
 
-            // Only grades of type 9 are listed. The catalogue is read again for every editor.
-            var schulNoten = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByType(9).ToList();
+            // Only grades of type Punkte are listed. The catalogue is read again for every editor.
+            var schulNoten = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByType((int)SchulnotenTypEnum.Punkte).ToList();
             // A "-" entry with id -1 is put first. Picking it writes -1 to the bound grade id, and
             // a row whose id is -1 shows this entry as selected.
             schulNoten.Insert(0, new SchulnotenType

@@ -186,7 +186,7 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         private IEnumerable<SchulnotenType> GetNoten()
         {
-            return EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByType(2);
+            return EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByType((int)SchulnotenTypEnum.Note);
         }
 
         /// <summary>
