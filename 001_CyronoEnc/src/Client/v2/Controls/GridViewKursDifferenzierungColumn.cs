@@ -30,7 +30,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 cell.Style = GesperrteKursDifferenzierungStyle;
                 return base.CreateCellElement(cell, dataItem);
             }
-            var panel = new StackPanel
+            return new StackPanel
             {
                 Orientation = Orientation.Horizontal,
                 Children =
@@ -38,7 +38,6 @@ namespace Cyrono.Enc.Client.v2.Controls
                     base.CreateCellElement(cell, dataItem)
                 }
             };
-            return panel;
         }
 
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)

@@ -22,7 +22,7 @@ namespace Cyrono.Enc.Client.v2.Controls
         /// </summary>
         public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
-            var panel = new StackPanel
+            return new StackPanel
             {
                 Orientation = Orientation.Horizontal,
                 Children =
@@ -30,7 +30,6 @@ namespace Cyrono.Enc.Client.v2.Controls
                     base.CreateCellElement(cell, dataItem)
                 }
             };
-            return panel;
         }
 
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)

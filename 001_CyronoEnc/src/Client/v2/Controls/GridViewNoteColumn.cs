@@ -495,8 +495,7 @@ namespace Cyrono.Enc.Client.v2.Controls
     {
       // The editor is the same radio panel, rebuilt from the current view model values, so edit
       // mode looks the same as view mode.
-      FrameworkElement retVal = this.CreateCellElement(cell, dataItem);
-      return retVal;
+      return this.CreateCellElement(cell, dataItem);
     }
   }
 

@@ -118,15 +118,12 @@ namespace Cyrono.Enc.Client.v2.Controls
                     // button passes the whole subject grade to MultiKursnotenEditCommand.
                     if (schuelerFachNote?.KursNoten?.Count() > 1 || HatKompetenzenDialog(kursNote))
                     {
-                        var nd = schuelerFachNote.NotenDisplayText;
-                        var result = new RadButton()
+                        return new RadButton()
                         {
                             Content = "...",
                             Command = MultiKursnotenEditCommand,
                             CommandParameter = schuelerFachNote
                         };
-
-                        return result;
                     }
                 }
             }

@@ -27,7 +27,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 return base.CreateCellElement(cell, dataItem);
             }
 
-            var panel = new StackPanel
+            return new StackPanel
             {
                 Orientation = Orientation.Horizontal,
                 Children =
@@ -35,7 +35,6 @@ namespace Cyrono.Enc.Client.v2.Controls
                     base.CreateCellElement(cell, dataItem)
                 }
             };
-            return panel;
         }
 
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)

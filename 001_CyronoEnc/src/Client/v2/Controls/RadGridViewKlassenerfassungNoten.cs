@@ -53,7 +53,6 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         private static void OnKlassePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var aValue = e.NewValue;
             var o = d as RadGridViewKlassenerfassungNoten;
             o?.CalculateColumns();
         }
