@@ -31,7 +31,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 typeof(EncNotenDetailsControl),
                 new FrameworkPropertyMetadata(null,
                     FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                    OnSchuelerListePropertyChanged));
+                    OnSchuelerPropertyChanged));
 
         public override void OnApplyTemplate()
         {
@@ -43,13 +43,13 @@ namespace Cyrono.Enc.Client.v2.Controls
             CreateUiForSchueler(Schueler);
         }
 
-        private static void OnSchuelerListePropertyChanged(
+        private static void OnSchuelerPropertyChanged(
             DependencyObject d,
             DependencyPropertyChangedEventArgs e)
         {
             if (d is EncNotenDetailsControl control)
             {
-                control.OnSchuelerListeChanged(e.NewValue as SchuelerViewModel, e.OldValue as SchuelerViewModel);
+                control.OnSchuelerChanged(e.NewValue as SchuelerViewModel, e.OldValue as SchuelerViewModel);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Cyrono.Enc.Client.v2.Controls
             }
         }
 
-        private void OnSchuelerListeChanged(
+        private void OnSchuelerChanged(
             SchuelerViewModel newValue,
             SchuelerViewModel oldValue)
         {

@@ -75,12 +75,12 @@ namespace Cyrono.Enc.Client.v2.Controls
             // instead of the TextBlock.
             if (tb.Inlines.Count == 1)
             {
-                if (tb.Inlines.First() is InlineUIContainer iuic)
+                if (tb.Inlines.First() is InlineUIContainer inlineContainer)
                 {
-                    if (iuic.Child is TextBox tbOnly)
+                    if (inlineContainer.Child is TextBox tbOnly)
                     {
                         // Detached first: an element with a logical parent cannot be a cell's content.
-                        iuic.Child = null;
+                        inlineContainer.Child = null;
                         return tbOnly;
                     }
                 }
@@ -92,14 +92,14 @@ namespace Cyrono.Enc.Client.v2.Controls
         {
             // The placeholder is matched by Bezeichnung against the name found between the
             // delimiters.
-            var pmviewmodel = _viewModel.Platzhalter.FirstOrDefault(p => p.Model.Bezeichnung == platzhalterName);
+            var platzhalterViewModel = _viewModel.Platzhalter.FirstOrDefault(p => p.Model.Bezeichnung == platzhalterName);
 
             // A name without a matching placeholder has no value to edit and stays plain text.
-            if (pmviewmodel == null)
+            if (platzhalterViewModel == null)
             {
                 AddRun(container, platzhalterName);
             }
-            else if (pmviewmodel.IsString)
+            else if (platzhalterViewModel.IsString)
             {
                 var textbox = new TextBox();
 
@@ -112,7 +112,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 textbox.SetBinding(TextBox.TextProperty, new Binding("ValueString")
                 {
                     Mode = BindingMode.TwoWay,
-                    Source = pmviewmodel
+                    Source = platzhalterViewModel
                 });
 
                 container.Inlines.Add(textbox);
@@ -123,13 +123,13 @@ namespace Cyrono.Enc.Client.v2.Controls
                 checkBox.SetBinding(CheckBox.IsCheckedProperty, new Binding("ValueBool")
                 {
                     Mode = BindingMode.TwoWay,
-                    Source = pmviewmodel
+                    Source = platzhalterViewModel
                 });
 
                 Run run = new Run(platzhalterName);
                 // The starting strike-through follows ValueBool. The handlers below keep it in
                 // step when the box is toggled.
-                if (!pmviewmodel.ValueBool)
+                if (!platzhalterViewModel.ValueBool)
                 {
                     run.TextDecorations = TextDecorations.Strikethrough;
                 }

@@ -128,7 +128,7 @@ namespace Cyrono.Enc.Client.v2.Controls
 
       // SchuelerItemType must be set on the row before editing starts, or reading SchuelerID
       // throws. The subjects are loaded for that student each time the editor is created.
-      RadComboBox pp
+      RadComboBox comboFach
           = new RadComboBox
           {
             IsReadOnly = false,
@@ -141,14 +141,14 @@ namespace Cyrono.Enc.Client.v2.Controls
       // The choice is written into FachID of the existing AktuellesPruefungsFach object; no new
       // object is created. While AktuellesPruefungsFach is null, the binding has nothing to write
       // to and the choice is lost.
-      Binding bindingPP = new Binding("AktuellesPruefungsFach.FachID");
+      Binding bindingFach = new Binding("AktuellesPruefungsFach.FachID");
 
-      bindingPP.Source = kursZentraleAbschlussarbeitViewModel;
-      bindingPP.Mode = BindingMode.TwoWay;
+      bindingFach.Source = kursZentraleAbschlussarbeitViewModel;
+      bindingFach.Mode = BindingMode.TwoWay;
 
-      pp.SetBinding(RadComboBox.SelectedValueProperty, bindingPP);
+      comboFach.SetBinding(RadComboBox.SelectedValueProperty, bindingFach);
 
-      return pp;
+      return comboFach;
 
     }
   }
@@ -188,7 +188,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox gesamtschulnoten
+      RadComboBox comboMuendlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = false
@@ -197,19 +197,19 @@ namespace Cyrono.Enc.Client.v2.Controls
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
-      gesamtschulnoten.ItemsSource = notenList;
-      gesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      gesamtschulnoten.DisplayMemberPath = "Note";
-      gesamtschulnoten.IsDropDownOpen = true;
+      comboMuendlicheSchulnoten.ItemsSource = notenList;
+      comboMuendlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboMuendlicheSchulnoten.DisplayMemberPath = "Note";
+      comboMuendlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("AktuellesPruefungsFach.MuendlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      gesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboMuendlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return gesamtschulnoten;
+      return comboMuendlicheSchulnoten;
 
     }
   }
@@ -250,7 +250,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox comboGesamtschulnoten
+      RadComboBox comboFremdspracheSchriftlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = true
@@ -260,19 +260,19 @@ namespace Cyrono.Enc.Client.v2.Controls
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Punkte).ToList();
 
-      comboGesamtschulnoten.ItemsSource = notenList;
-      comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      comboGesamtschulnoten.DisplayMemberPath = "Note";
-      comboGesamtschulnoten.IsDropDownOpen = true;
+      comboFremdspracheSchriftlicheSchulnoten.ItemsSource = notenList;
+      comboFremdspracheSchriftlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboFremdspracheSchriftlicheSchulnoten.DisplayMemberPath = "Note";
+      comboFremdspracheSchriftlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("AktuellesPruefungsFach.FremdspracheSchriftlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      comboGesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboFremdspracheSchriftlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return comboGesamtschulnoten;
+      return comboFremdspracheSchriftlicheSchulnoten;
 
     }
   }
@@ -316,7 +316,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox comboGesamtschulnoten
+      RadComboBox comboSchriftlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = true
@@ -325,19 +325,19 @@ namespace Cyrono.Enc.Client.v2.Controls
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
-      comboGesamtschulnoten.ItemsSource = notenList;
-      comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      comboGesamtschulnoten.DisplayMemberPath = "Note";
-      comboGesamtschulnoten.IsDropDownOpen = true;
+      comboSchriftlicheSchulnoten.ItemsSource = notenList;
+      comboSchriftlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboSchriftlicheSchulnoten.DisplayMemberPath = "Note";
+      comboSchriftlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("SchriftlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      comboGesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboSchriftlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return comboGesamtschulnoten;
+      return comboSchriftlicheSchulnoten;
 
     }
   }

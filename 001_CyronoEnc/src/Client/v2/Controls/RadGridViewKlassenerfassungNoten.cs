@@ -53,8 +53,8 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         private static void OnKlassePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var o = d as RadGridViewKlassenerfassungNoten;
-            o?.CalculateColumns();
+            var gridView = d as RadGridViewKlassenerfassungNoten;
+            gridView?.CalculateColumns();
         }
 
 
@@ -69,8 +69,8 @@ namespace Cyrono.Enc.Client.v2.Controls
 
         private static void OnKursArtPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var o = d as RadGridViewKlassenerfassungNoten;
-            o?.CalculateColumns();
+            var gridView = d as RadGridViewKlassenerfassungNoten;
+            gridView?.CalculateColumns();
         }
 
 
@@ -134,18 +134,18 @@ namespace Cyrono.Enc.Client.v2.Controls
             EnableLostFocusSelectedState = true;
             SelectionUnit = Telerik.Windows.Controls.GridView.GridViewSelectionUnit.Cell;
 
-            var kurse = Klasse.Faecher.OrderBy((a) => a);
-            foreach (var kurs in kurse)
+            var faecher = Klasse.Faecher.OrderBy((a) => a);
+            foreach (var fach in faecher)
             {
                 // The subject name is the dictionary key. For example, "Mathe" binds to
                 // BezeichnungFachNotenDictionary[Mathe].NotenDisplayText.
-                var noteBinding = new Binding("BezeichnungFachNotenDictionary[" + kurs + "].NotenDisplayText");
+                var noteBinding = new Binding("BezeichnungFachNotenDictionary[" + fach + "].NotenDisplayText");
 
                 Columns.Add(new GridViewNotenColumn
                 {
                     Width = new GridViewLength(75, GridViewLengthUnitType.Pixel),
                     IsReadOnly = false,
-                    Header = kurs,
+                    Header = fach,
                     DataMemberBinding = noteBinding,
                     NichtBelegtesFachStyle = NichtBelegtesFachCellStyle,
                     TextAlignment = TextAlignment.Center,

@@ -243,22 +243,22 @@ namespace Cyrono.Enc.Client.v2.Controls
 
                 var found = item.MappingZentraleAbschlussarbeitToZentraleAufgabeType.FirstOrDefault(x => x.Key == abschlussArbeit.ZentraleAufgabeId);
                 int max = found.Value.MaxPunkte;
-                string text = string.Format("Bitte geben Sie einen Wert ein zwischen 0 und {0} ein", max);
+                string rangeErrorMessage = string.Format("Bitte geben Sie einen Wert ein zwischen 0 und {0} ein", max);
 
                 // Clears the row's previous error first, so a corrected value removes the old
                 // message. Every rejection below sets a new one.
                 item.ResetError();
-                int num = 0;
+                int punkte = 0;
 
-                // Empty text short-circuits before TryParse, so num keeps 0, passes the check
+                // Empty text short-circuits before TryParse, so punkte keeps 0, passes the check
                 // below and later clears the points. For example, with max 20, the texts 25 and -3
                 // are rejected and the text 12 is accepted.
-                if (string.IsNullOrEmpty((e as CellRoutedEventArgs).NewValue.ToString()) || int.TryParse((e as CellRoutedEventArgs).NewValue.ToString(), out num))
+                if (string.IsNullOrEmpty((e as CellRoutedEventArgs).NewValue.ToString()) || int.TryParse((e as CellRoutedEventArgs).NewValue.ToString(), out punkte))
                 {
-                    if (num < 0 || num > max)
+                    if (punkte < 0 || punkte > max)
                     {
                         e.IsValid = false;
-                        e.ErrorMessage = text;
+                        e.ErrorMessage = rangeErrorMessage;
                         item.SetError(e.ErrorMessage);
                     }
                     else
@@ -537,12 +537,12 @@ namespace Cyrono.Enc.Client.v2.Controls
             public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
                 var param = parameter as Dictionary<string, object>;
-                var zaaid = (int)param["ZentraleAufgabeId"];
+                var zentraleAufgabeId = (int)param["ZentraleAufgabeId"];
                 // The grid is passed in the converter parameter because a converter has no other
                 // way to reach the edited row, which CellValidating keeps just before this call.
                 var gridview = param["RadGridViewZentraleAbschlussarbeiten"] as RadGridViewZentraleAbschlussarbeiten;
                 var item = gridview._editedItem;
-                var abschlussArbeit = item.AbschlussArbeiten.FirstOrDefault(x => x.Key == zaaid.ToString());
+                var abschlussArbeit = item.AbschlussArbeiten.FirstOrDefault(x => x.Key == zentraleAufgabeId.ToString());
 
                 if (string.IsNullOrEmpty(value.ToString()))
                 {

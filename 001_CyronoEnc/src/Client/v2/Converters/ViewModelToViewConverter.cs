@@ -10,7 +10,7 @@ namespace Cyrono.Enc.Client.v2.Converters
 {
     public class ViewModelToViewConverter : IValueConverter
     {
-        NamingConventionDialogTypeLocator _converter = new NamingConventionDialogTypeLocator();
+        NamingConventionDialogTypeLocator _viewTypeLocator = new NamingConventionDialogTypeLocator();
         /// <summary>
         /// A static cache that holds one view instance per view type, shared by every converter
         /// instance.
@@ -28,27 +28,27 @@ namespace Cyrono.Enc.Client.v2.Converters
             // naming-convention locator picks the view type.
             if(value is INotifyPropertyChanged)
             {
-                var view = _converter.Locate(value as INotifyPropertyChanged);
-                if(view != null)
+                var viewType = _viewTypeLocator.Locate(value as INotifyPropertyChanged);
+                if(viewType != null)
                 {
-                    if(_cachedItems.ContainsKey(view))
+                    if(_cachedItems.ContainsKey(viewType))
                     {
                         // Without the "nocache" parameter, a cached view is returned even for a
                         // different view model, and it keeps its old DataContext. With "nocache",
                         // the cached view is reused only for the same view model. Otherwise a new
                         // view is built and replaces the cache entry.
-                        if (parameter as string != "nocache" || _cachedItems[view].DataContext == value)
+                        if (parameter as string != "nocache" || _cachedItems[viewType].DataContext == value)
                         {
-                            return _cachedItems[view];
+                            return _cachedItems[viewType];
                         }
                     }
 
                     // The located type needs a parameterless constructor and must derive from
                     // UserControl.
-                    var result = Activator.CreateInstance(view) as UserControl;
+                    var result = Activator.CreateInstance(viewType) as UserControl;
                     
                     result.DataContext = value;
-                    _cachedItems[view] = result;
+                    _cachedItems[viewType] = result;
                     return result;
                 }
             }
