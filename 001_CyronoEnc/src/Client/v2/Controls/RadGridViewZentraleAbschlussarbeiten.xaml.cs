@@ -237,7 +237,7 @@ namespace Cyrono.Enc.Client.v2.Controls
             {
                 // Only task point cells carry a SchuelerAbschlussArbeitHRType as their value, so
                 // any other column that reaches this branch returns here without validation.
-                var abschlussArbeit = (e as CellRoutedEventArgs).OldValue as SchuelerAbschlussArbeitHRType;
+                var abschlussArbeit = e.OldValue as SchuelerAbschlussArbeitHRType;
                 if (abschlussArbeit == null)
                     return;
 
@@ -253,7 +253,7 @@ namespace Cyrono.Enc.Client.v2.Controls
                 // Empty text short-circuits before TryParse, so punkte keeps 0, passes the check
                 // below and later clears the points. For example, with max 20, the texts 25 and -3
                 // are rejected and the text 12 is accepted.
-                if (string.IsNullOrEmpty((e as CellRoutedEventArgs).NewValue.ToString()) || int.TryParse((e as CellRoutedEventArgs).NewValue.ToString(), out punkte))
+                if (string.IsNullOrEmpty(e.NewValue.ToString()) || int.TryParse(e.NewValue.ToString(), out punkte))
                 {
                     if (punkte < 0 || punkte > max)
                     {
