@@ -66,9 +66,9 @@ namespace Cyrono.Enc.Client.v2.Controls
           };
 
       // The list is loaded anew each time editing starts. The Muendliche and Schriftlich columns
-      // pass the same argument 2; FremdspracheSchriftlich passes 9, so its list can differ.
+      // pass the same type Note; FremdspracheSchriftlich passes Punkte, so its list can differ.
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
       comboGesamtschulnoten.ItemsSource = notenList;
       comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
@@ -128,7 +128,7 @@ namespace Cyrono.Enc.Client.v2.Controls
 
       // SchuelerItemType must be set on the row before editing starts, or reading SchuelerID
       // throws. The subjects are loaded for that student each time the editor is created.
-      RadComboBox pp
+      RadComboBox comboFach
           = new RadComboBox
           {
             IsReadOnly = false,
@@ -141,14 +141,14 @@ namespace Cyrono.Enc.Client.v2.Controls
       // The choice is written into FachID of the existing AktuellesPruefungsFach object; no new
       // object is created. While AktuellesPruefungsFach is null, the binding has nothing to write
       // to and the choice is lost.
-      Binding bindingPP = new Binding("AktuellesPruefungsFach.FachID");
+      Binding bindingFach = new Binding("AktuellesPruefungsFach.FachID");
 
-      bindingPP.Source = kursZentraleAbschlussarbeitViewModel;
-      bindingPP.Mode = BindingMode.TwoWay;
+      bindingFach.Source = kursZentraleAbschlussarbeitViewModel;
+      bindingFach.Mode = BindingMode.TwoWay;
 
-      pp.SetBinding(RadComboBox.SelectedValueProperty, bindingPP);
+      comboFach.SetBinding(RadComboBox.SelectedValueProperty, bindingFach);
 
-      return pp;
+      return comboFach;
 
     }
   }
@@ -188,28 +188,28 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox gesamtschulnoten
+      RadComboBox comboMuendlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = false
           };
 
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
-      gesamtschulnoten.ItemsSource = notenList;
-      gesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      gesamtschulnoten.DisplayMemberPath = "Note";
-      gesamtschulnoten.IsDropDownOpen = true;
+      comboMuendlicheSchulnoten.ItemsSource = notenList;
+      comboMuendlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboMuendlicheSchulnoten.DisplayMemberPath = "Note";
+      comboMuendlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("AktuellesPruefungsFach.MuendlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      gesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboMuendlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return gesamtschulnoten;
+      return comboMuendlicheSchulnoten;
 
     }
   }
@@ -250,29 +250,29 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox comboGesamtschulnoten
+      RadComboBox comboFremdspracheSchriftlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = true
           };
 
-      // This column passes 9 where the other exam columns pass 2.
+      // This column passes Punkte where the other exam columns pass Note.
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(9).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Punkte).ToList();
 
-      comboGesamtschulnoten.ItemsSource = notenList;
-      comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      comboGesamtschulnoten.DisplayMemberPath = "Note";
-      comboGesamtschulnoten.IsDropDownOpen = true;
+      comboFremdspracheSchriftlicheSchulnoten.ItemsSource = notenList;
+      comboFremdspracheSchriftlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboFremdspracheSchriftlicheSchulnoten.DisplayMemberPath = "Note";
+      comboFremdspracheSchriftlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("AktuellesPruefungsFach.FremdspracheSchriftlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      comboGesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboFremdspracheSchriftlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return comboGesamtschulnoten;
+      return comboFremdspracheSchriftlicheSchulnoten;
 
     }
   }
@@ -316,28 +316,28 @@ namespace Cyrono.Enc.Client.v2.Controls
       if (kursZentraleAbschlussarbeitViewModel == null)
         return null;
 
-      RadComboBox comboGesamtschulnoten
+      RadComboBox comboSchriftlicheSchulnoten
           = new RadComboBox
           {
             IsReadOnly = true
           };
 
       List<Service.BusinessEntities.Common.SchulnotenType> notenList
-        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher(2).ToList();
+        = EncDataAccess.Instance.KatalogService.SchulNotenService.GetNotenFuerPruefungsfeacher((int)SchulnotenTypEnum.Note).ToList();
 
-      comboGesamtschulnoten.ItemsSource = notenList;
-      comboGesamtschulnoten.SelectedValuePath = "SchulnotenID";
-      comboGesamtschulnoten.DisplayMemberPath = "Note";
-      comboGesamtschulnoten.IsDropDownOpen = true;
+      comboSchriftlicheSchulnoten.ItemsSource = notenList;
+      comboSchriftlicheSchulnoten.SelectedValuePath = "SchulnotenID";
+      comboSchriftlicheSchulnoten.DisplayMemberPath = "Note";
+      comboSchriftlicheSchulnoten.IsDropDownOpen = true;
 
       Binding bindingNote = new Binding("SchriftlicheSchulnotenID");
 
       bindingNote.Source = kursZentraleAbschlussarbeitViewModel;
       bindingNote.Mode = BindingMode.TwoWay;
 
-      comboGesamtschulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
+      comboSchriftlicheSchulnoten.SetBinding(RadComboBox.SelectedValueProperty, bindingNote);
 
-      return comboGesamtschulnoten;
+      return comboSchriftlicheSchulnoten;
 
     }
   }
@@ -393,7 +393,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.KursOptionType> kursOptionList
         = EncDataAccess.Instance.KatalogService.KursOptionService.GetItems().Where(x=>x.IstSchuelerKursZuordnung == true).ToList();
 
@@ -427,7 +427,7 @@ namespace Cyrono.Enc.Client.v2.Controls
     /// means. Fewer than five entries throws ArgumentOutOfRangeException when a KompetenzViewModel
     /// row is built.
     /// </summary>
-    readonly List<Service.BusinessEntities.Common.SchulnotenType> notenList = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByBeurteilungsart(1).ToList();
+    readonly List<Service.BusinessEntities.Common.SchulnotenType> notenList = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsByBeurteilungsart(Service.BusinessEntities.Common.CyronoConstants.BEURTEILUNGSART_INDIKATOREN).ToList();
 
     public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
     {
@@ -495,8 +495,7 @@ namespace Cyrono.Enc.Client.v2.Controls
     {
       // The editor is the same radio panel, rebuilt from the current view model values, so edit
       // mode looks the same as view mode.
-      FrameworkElement retVal = this.CreateCellElement(cell, dataItem);
-      return retVal;
+      return this.CreateCellElement(cell, dataItem);
     }
   }
 
@@ -541,7 +540,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 
@@ -599,7 +598,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 
@@ -661,7 +660,7 @@ namespace Cyrono.Enc.Client.v2.Controls
       RadComboBox comboBox
           = new RadComboBox();
 
-      // Hier natürlich die möglichen Optionen übergeben und zuweisen
+      // Of course the possible options are passed and assigned here
       List<Service.BusinessEntities.Common.SchulnotenType> schulnotenList
         = EncDataAccess.Instance.KatalogService.SchulNotenService.GetItemsBySchueler(kursNoteViewModel.SchuelerModel).ToList();
 
