@@ -31,7 +31,6 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             {
                 if (EncDataAccess.Instance.KursNotenerfassungService.HasKursKursweiseSchueler(kurse.KursId))
                 {
-                    EncDataAccess.Instance.KursNotenerfassungService.HasKursKursweiseSchueler(kurse.KursId);
                     kurseHasKursweiseSchueler = true;
                     break;
                 }

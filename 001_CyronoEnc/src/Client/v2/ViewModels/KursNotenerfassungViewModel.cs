@@ -176,7 +176,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
                     kurs.ResetError();
 
                     var error = "";
-                    var kursWert = (int?) kurs.SchulnoteID;
+                    var kursWert = kurs.SchulnoteID;
                     var klausur1 = getValue(kurs.Klausur1IsNull, kurs.Klausur1SchulnoteID);
                     var klausur2 = getValue(kurs.Klausur2IsNull, kurs.Klausur2SchulnoteID);
                     var mp = getValue(kurs.AllgTeilSchulnotenIsNull, kurs.AllgTeilSchulnoteID);

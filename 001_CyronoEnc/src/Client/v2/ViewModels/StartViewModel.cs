@@ -8,7 +8,6 @@ using Cyrono.Wpf.Framework.ViewModel;
 using Cyrono.Wpf.Framework.ViewModel.Dialogs;
 using System;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
@@ -154,7 +153,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         private void OpenEncFile()
         {
             var settings = new OpenFileDialogSettings { Filter = "*.xml | *.xml" };
-            var dialogResult = DialogService.ShowOpenFileDialog((INotifyPropertyChanged)this, settings);
+            var dialogResult = DialogService.ShowOpenFileDialog(this, settings);
 
             // A cancelled dialog returns false or null. The file's existence is checked again
             // before opening.

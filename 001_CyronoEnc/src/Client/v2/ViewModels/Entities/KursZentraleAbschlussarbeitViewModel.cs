@@ -343,8 +343,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                     return "";
                 }
 
-                var erg = Convert.ToInt32(AktuellesPruefungsFach.PruefungsfachGesamtpunkteDecimal.Value).ToString();
-                return erg;
+                return Convert.ToInt32(AktuellesPruefungsFach.PruefungsfachGesamtpunkteDecimal.Value).ToString();
             }
             set
             {
@@ -408,8 +407,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 var summePunkte = AbschlussArbeiten
                                   .Where(x => x.Value.Punkte > -1)
                                   .Sum(x => x.Value.Punkte);
-            var erg = summePunkte >= 0 ? Convert.ToInt32(summePunkte).ToString() : "";
-            SummePunkte = erg;
+            SummePunkte = summePunkte >= 0 ? Convert.ToInt32(summePunkte).ToString() : "";
             SetIsModified();
         }
 

@@ -817,7 +817,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             int i = 0;
             foreach (var value in faecherDic.Keys)
             {
-                x[i++] = faecherDic[value.ToString()];
+                x[i++] = faecherDic[value];
             }
             return x;
         }

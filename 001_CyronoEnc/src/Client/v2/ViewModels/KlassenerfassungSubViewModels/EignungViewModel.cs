@@ -296,7 +296,6 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
 
         protected override void OnActivating()
         {
-            var tmp = Klasse?.SchuelerList.FirstOrDefault()?.AnzahlFaecher;
             base.OnActivating();
         }
         #endregion
