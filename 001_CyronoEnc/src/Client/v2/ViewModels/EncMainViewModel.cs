@@ -27,9 +27,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels
                 EncDataAccess.Instance.CurrentUserDataService.KurseService.GetKurseByFachLehrerKuerzel(UserName).OrderBy(a=>a.Kursbezeichnung);
             // Courses are checked in name order. The first course with per-course students is
             // enough.
-            foreach (var kurse in kurseResult)
+            foreach (var kurs in kurseResult)
             {
-                if (EncDataAccess.Instance.KursNotenerfassungService.HasKursKursweiseSchueler(kurse.KursId))
+                if (EncDataAccess.Instance.KursNotenerfassungService.HasKursKursweiseSchueler(kurs.KursId))
                 {
                     kurseHasKursweiseSchueler = true;
                     break;

@@ -643,7 +643,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 // counts only when partly filled, ignoring STRE. For example, with three non-STRE
                 // placeholders, three incomplete means untouched and not counted, while one
                 // incomplete is counted. This is null when Kompetenzgruppen is null.
-                var isOptionalComplete = Model.Kompetenzgruppen?.Any(kg => kg.Kompetenzen.Any(k =>
+                var hasIncompleteKompetenz = Model.Kompetenzgruppen?.Any(kg => kg.Kompetenzen.Any(k =>
                 {
                     if (!k.IstOptional) return k.Platzhalter.Any(p => isNotComplete(p));
                     // Check for Optional
@@ -679,7 +679,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 // The student needs a Beurteilungsart and must not be extern. Since null == false
                 // is false, a null Kompetenzgruppen makes this depend on IsKompetenzenComplete,
                 // which is then false.
-                return istSchuelerNichtExtern && isZeugnisComplete && (isOptionalComplete == false || IsKompetenzenComplete);
+                return istSchuelerNichtExtern && isZeugnisComplete && (hasIncompleteKompetenz == false || IsKompetenzenComplete);
             }
         }
 

@@ -286,15 +286,15 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         {
             SchulnotenType mdl = noten.FirstOrDefault(x => x.SchulnotenID == MuendlicheSchulnotenID);
             bool schriftlegültig = decimal.TryParse(noten.FirstOrDefault(x => x.SchulnotenID == SchriftlicheSchulnotenID)?.Note ?? "", out decimal schriftleWert);
-            string mdlundred1 = mdl?.Note ?? "";
+            string muendlicheNote = mdl?.Note ?? "";
 
-            if (decimal.TryParse(mdlundred1, out decimal mu))
+            if (decimal.TryParse(muendlicheNote, out decimal muendlicherWert))
             {
                 if (schriftlegültig)
                 {
                     // Takes the plain mean, then rounds halves up: oral 2 and written 3 give 2.5,
                     // which becomes 3; oral 2 and written 2 stay 2.
-                    var wert = (mu + schriftleWert) / 2;
+                    var wert = (muendlicherWert + schriftleWert) / 2;
                     decimal erg = System.Math.Round(wert, 0, MidpointRounding.AwayFromZero);
                     var neueGesamtNoteStr = Convert.ToInt32(erg).ToString();
                     // The rounded value is matched back to a catalog entry by its text. If no

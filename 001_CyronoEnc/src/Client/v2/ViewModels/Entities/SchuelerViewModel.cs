@@ -745,10 +745,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             {
                 // Only subjects with at least one course grade above 0 take the grade of their
                 // first course; all others get 10.
-                var fig = FachNoten.FirstOrDefault(a => a.FachBezeichnung == gFach.FachBezeichnung && a.KursNoten != null && a.KursNoten.Any(b => b.SchulnoteID > 0));
-                if (fig != null)
+                var fachViewModel = FachNoten.FirstOrDefault(a => a.FachBezeichnung == gFach.FachBezeichnung && a.KursNoten != null && a.KursNoten.Any(b => b.SchulnoteID > 0));
+                if (fachViewModel != null)
                 {
-                    gFach.SchulnoteID = fig.KursNoten.First().SchulnoteID;
+                    gFach.SchulnoteID = fachViewModel.KursNoten.First().SchulnoteID;
                 }
                 else
                 {
@@ -771,10 +771,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         {
             var kursdatenRows = EncDataAccess.Instance.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(Model.SchuelerID).Where(a => a.FachBezeichnung == fach);
 
-            var fig = FachNoten.FirstOrDefault(a => a.FachBezeichnung == fach);
-            if (fig != null)
+            var fachViewModel = FachNoten.FirstOrDefault(a => a.FachBezeichnung == fach);
+            if (fachViewModel != null)
             {
-                return fig.KursNoten.Select(a => a.Model).DistinctBy(a => a.KursArtID);
+                return fachViewModel.KursNoten.Select(a => a.Model).DistinctBy(a => a.KursArtID);
             }
 
             return kursdatenRows.DistinctBy(a => a.KursArtID);
@@ -812,14 +812,14 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 }
             }
 
-            var x = new BelegteFaecherType[faecherDic.Count];
+            var faecher = new BelegteFaecherType[faecherDic.Count];
 
             int i = 0;
-            foreach (var value in faecherDic.Keys)
+            foreach (var fachBezeichnung in faecherDic.Keys)
             {
-                x[i++] = faecherDic[value];
+                faecher[i++] = faecherDic[fachBezeichnung];
             }
-            return x;
+            return faecher;
         }
 
         /// <summary>

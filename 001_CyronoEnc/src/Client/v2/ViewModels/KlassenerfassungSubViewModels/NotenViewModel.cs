@@ -132,8 +132,8 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
                 {
                     // A temporary class view model is built for each catalog course type only to
                     // test whether it has any subjects.
-                    var tmp = new KlasseViewModel(Klasse.Model, option.KursArtID, true);
-                    if (tmp.Faecher.Any())
+                    var kursArtKlasse = new KlasseViewModel(Klasse.Model, option.KursArtID, true);
+                    if (kursArtKlasse.Faecher.Any())
                     {
                         KursArten.Add(option);
                         // The key is compared in upper case, so "p" and "P" both select this

@@ -94,29 +94,29 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
             if (viewModels.Count == 1)
             {
                 var model = viewModels.First();
-                var überEigAbsVers = model.GetVersetzungEignungRow();
+                var versetzungEignungRow = model.GetVersetzungEignungRow();
 
-                if (überEigAbsVers.EignungEmpfehlungArtID.HasValue)
+                if (versetzungEignungRow.EignungEmpfehlungArtID.HasValue)
                 {
                     // An ID missing from the catalog leaves the selection null rather than
                     // failing.
-                    SelectedPrognose = PrognoseItems.FirstOrDefault(a => a.EignungEmpfehlungArtID == überEigAbsVers.EignungEmpfehlungArtID.Value);
+                    SelectedPrognose = PrognoseItems.FirstOrDefault(a => a.EignungEmpfehlungArtID == versetzungEignungRow.EignungEmpfehlungArtID.Value);
                 }
-                if (überEigAbsVers.AbschlussprognoseID.HasValue)
+                if (versetzungEignungRow.AbschlussprognoseID.HasValue)
                 {
                     // The qualification forecast and the expected qualification are both looked up
                     // in AbschlussArten, which comes from the first school form.
-                    SelectedAbschlussprognose = AbschlussArten.FirstOrDefault(a => a.AbschlussTendenzID == überEigAbsVers.AbschlussprognoseID.Value);
+                    SelectedAbschlussprognose = AbschlussArten.FirstOrDefault(a => a.AbschlussTendenzID == versetzungEignungRow.AbschlussprognoseID.Value);
                 }
-                SelectedVersetzungGefaerdet = überEigAbsVers.IstVersetzungsgefaehrdet;
-                if (überEigAbsVers.VoraussichtlicheAbschlussTendenzID.HasValue)
+                SelectedVersetzungGefaerdet = versetzungEignungRow.IstVersetzungsgefaehrdet;
+                if (versetzungEignungRow.VoraussichtlicheAbschlussTendenzID.HasValue)
                 {
-                    SelectedAbschlussTendenzType = AbschlussArten.FirstOrDefault(a => a.AbschlussTendenzID == überEigAbsVers.VoraussichtlicheAbschlussTendenzID.Value);
+                    SelectedAbschlussTendenzType = AbschlussArten.FirstOrDefault(a => a.AbschlussTendenzID == versetzungEignungRow.VoraussichtlicheAbschlussTendenzID.Value);
                 }
                 // VersetzungID is not nullable here, so zero or below counts as no promotion set.
-                if (überEigAbsVers.VersetzungID > 0)
+                if (versetzungEignungRow.VersetzungID > 0)
                 {
-                    SelectedVersetzungType = VersetzungItems.FirstOrDefault(a => a.VersetzungID == überEigAbsVers.VersetzungID);
+                    SelectedVersetzungType = VersetzungItems.FirstOrDefault(a => a.VersetzungID == versetzungEignungRow.VersetzungID);
                 }
             }
         }
