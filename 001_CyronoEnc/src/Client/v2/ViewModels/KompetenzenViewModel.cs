@@ -35,16 +35,16 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         /// Beurteilungsart 2 or 3, or a subject without competence groups, shows the overall grade.
         /// </summary>
         public bool IsVisibleGesamtnote  => !FachHatKompetenzen ||
-                                            KursNote.SchuelerModel.BeurteilungsartID == 2 ||
-                                            KursNote.SchuelerModel.BeurteilungsartID == 3;
+                                            KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_NOTEN ||
+                                            KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_PUNKTE;
 
         /// <summary>
         /// This and IsVisibleIndikatorspalte are exclusive: Beurteilungsart 1 shows the indicator
         /// column, and any other value shows the grade column.
         /// </summary>
-        public bool IsVisibleNotenspalte => KursNote.SchuelerModel.BeurteilungsartID != 1;
+        public bool IsVisibleNotenspalte => KursNote.SchuelerModel.BeurteilungsartID != CyronoConstants.BEURTEILUNGSART_INDIKATOREN;
 
-        public bool IsVisibleIndikatorspalte => KursNote.SchuelerModel.BeurteilungsartID == 1;
+        public bool IsVisibleIndikatorspalte => KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_INDIKATOREN;
 
         public bool FachHatKompetenzen => KursNote.Model.Kompetenzgruppen?.Any() == true;
 

@@ -61,9 +61,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Dialogs
         /// NotendefinitionID 5 and 8 grade the competences, 7 takes the two written additions;
         /// the same split as KopfnotenGesamtnotenViewModel.CalculateKopfnotenVollstaendigErfasst.
         /// </summary>
-        public bool ShowKompetenzen => Schueler.Configuration.NotendefinitionID == 5 || Schueler.Configuration.NotendefinitionID == 8;
+        public bool ShowKompetenzen => Schueler.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_INDIKATOREN || Schueler.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_INDIKATOREN_ERWEITERT;
 
-        public bool ShowSchriftlErgaenzungen => Schueler.Configuration.NotendefinitionID == 7;
+        public bool ShowSchriftlErgaenzungen => Schueler.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_VERBAL;
 
         /// <summary>
         /// Competences 6 and 7 are shown only when they are named.

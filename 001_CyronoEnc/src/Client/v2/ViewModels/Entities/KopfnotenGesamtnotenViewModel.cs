@@ -42,7 +42,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         public void CalculateKopfnotenVollstaendigErfasst()
         {
             // SchuelerViewModel and its Configuration must be non-null here.
-            if (SchuelerViewModel.Configuration.NotendefinitionID == 5 || SchuelerViewModel.Configuration.NotendefinitionID == 8 )
+            if (SchuelerViewModel.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_INDIKATOREN || SchuelerViewModel.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_INDIKATOREN_ERWEITERT )
             {
                 IstKopfnotenVollstaendigErfasst =
                     KompetenzSchulnoteId1 != null &&
@@ -53,7 +53,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                     (string.IsNullOrEmpty(Model.Kompetenz6Bezeichnung) || KompetenzSchulnoteId6 != null) &&
                     (string.IsNullOrEmpty(Model.Kompetenz7Bezeichnung) || KompetenzSchulnoteId7 != null);
             }
-            else if (SchuelerViewModel.Configuration.NotendefinitionID == 7)
+            else if (SchuelerViewModel.Configuration.NotendefinitionID == CyronoConstants.NOTEN_DEFINITION_VERBAL)
             {
                 IstKopfnotenVollstaendigErfasst =
                     !string.IsNullOrWhiteSpace(ArbeitsVerhaltenSchriftlErgaenzung) &&

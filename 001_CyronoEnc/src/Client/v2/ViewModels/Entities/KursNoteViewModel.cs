@@ -658,7 +658,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
                 // For Beurteilungsart 2 or 3 this is true only for exactly two placeholders that
                 // all match isNotComplete. For any other Beurteilungsart it is always false.
-                if (beurteilungsartId == 2 || beurteilungsartId == 3)
+                if (beurteilungsartId == CyronoConstants.BEURTEILUNGSART_NOTEN || beurteilungsartId == CyronoConstants.BEURTEILUNGSART_PUNKTE)
                 {
                     IsKompetenzenComplete = kompePlatzhalters != null
                         && kompePlatzhalters.Count() == 2
@@ -671,7 +671,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
                 // For Beurteilungsart 2 or 3 the course grade must be set (the -1 for null fails
                 // the > 0 test) and must not be in KEINE_NOTEN. Other types always pass.
-                var isZeugnisComplete = beurteilungsartId == 2 || beurteilungsartId == 3
+                var isZeugnisComplete = beurteilungsartId == CyronoConstants.BEURTEILUNGSART_NOTEN || beurteilungsartId == CyronoConstants.BEURTEILUNGSART_PUNKTE
                     ? this.SchulnoteID > 0 && !CyronoConstants.KEINE_NOTEN.Contains(SchulnoteID)
                     : true;
 

@@ -752,7 +752,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 }
                 else
                 {
-                    gFach.SchulnoteID = 10; // note == 0
+                    gFach.SchulnoteID = CyronoConstants.SCHULNOTE_STRICH; // note == 0
                 }
             }
 

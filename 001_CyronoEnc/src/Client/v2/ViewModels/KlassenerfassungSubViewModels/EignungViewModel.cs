@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Framework.Core.Messaging;
 using Cyrono.Enc.Client.v2.Messages;
 using Cyrono.Enc.Client.v2.ViewModels.Entities;
+using Cyrono.Enc.Service.BusinessEntities.Common;
 using Cyrono.Wpf.Framework.ViewModel;
 
 namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
@@ -269,7 +270,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
         {
             // Count == 1 is tested first so that SelectedItem is non-null for the two later tests.
             // The command is not offered when BeurteilungsartID is 1.
-            return SelectedItems.Count == 1 && SelectedItem.VersetzungGefaehrdet && SelectedItem.Model.BeurteilungsartID != 1;
+            return SelectedItems.Count == 1 && SelectedItem.VersetzungGefaehrdet && SelectedItem.Model.BeurteilungsartID != CyronoConstants.BEURTEILUNGSART_INDIKATOREN;
         }
 
         private void Zuweisen()
