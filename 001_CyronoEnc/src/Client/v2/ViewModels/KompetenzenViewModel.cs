@@ -85,7 +85,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
         protected override void OnActivating()
         {
-            //Für den Fall, dass das setzen der Gesamtnote im Dialog passiert
+            //In case the overall grade is set in the dialog
             KursNote.ApplyChanges();
             base.OnActivating();
         }
@@ -108,7 +108,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
             IsOpen = false;
 
-            //Vollstaendigkeit für die Gesamtnote neu ausrechnen nach dem setzen der Kompetenzstatus.           
+            //Recalculate completeness for the overall grade after the competence states are set.           
             KursNote.RecalcVollstaendigkeit();
         }
 
@@ -125,13 +125,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         }
 
         /// <summary>
-        /// Wenn beide Felder leer sind, dann ist es ein nichtbewerteter Freitext.
-        /// Auch wenn ein default-Status gesetzt wurde, soll derer ignoriert werden und der Status auf null gesetzt werden.
+        /// When both fields are empty, it is an ungraded free text.
+        /// Even when a default status was set, it is to be ignored and the status set to null.
         /// </summary>
         /// <param name="kompetenz"></param>
         private void CheckFreitextLeer(KompetenzViewModel kompetenz)
         {
-            //Erkennung von Freitext-Feldern, die zwischen den Kompetenzen vorkommen
+            //Detects free-text fields that occur between the competences
             if (kompetenz.KompetenzBezeichnung.StartsWith("{") && kompetenz.KompetenzBezeichnung.EndsWith("}") &&
                 kompetenz.Platzhalter.Count == 2)
             {

@@ -231,8 +231,8 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
         private bool CanEditMultinotenKurs(KursNoteViewModel kursNote)
         {
-            //Auch für Kompetenzfächer ist eine Eingabe der Multibewertung/MP* möglich
-            //Die Mp* hat die Funktion als "Kommentar" und wird auch für Kompetenzfächer gebraucht.
+            //Multi-assessment/MP* entry is possible for competence subjects too
+            //The Mp* serves as a "comment" and is needed for competence subjects as well.
             return true;
         }
     }

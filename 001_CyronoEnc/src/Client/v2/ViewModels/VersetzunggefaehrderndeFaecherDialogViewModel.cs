@@ -35,7 +35,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
                 .Select(gf => new GefaerdetesFachItem
                 {
                     GefaehrdetesFachType = gf,
-                    // ermittle vorbelegtes kursdatum aus der bestehenden schuler/kurs zuordnung
+                    // find the preset course record from the existing student/course assignment
                     SelectedKursData = Schueler.GetDistinctByFachUndKursArtKursdaten(gf.FachBezeichnung)?.FirstOrDefault(a=>a.SchuelerKursZuordnungID == gf.SchuelerKursZuordnungID)
                 }));
             // RemoveAllCommand depends on the virtual GefaehrdeteFaecherCount, so raising it on
@@ -139,7 +139,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             {
                 SelectedFachItemKursDaten.Add(item);
             }
-            // automatisch übernehmen, wenn es genau eine Zeile gibt
+            // take it over automatically when there is exactly one row
             if (SelectedFachItemKursDaten.Count == 1)
             {
                 SelectedKursDatenType = SelectedFachItemKursDaten.First();

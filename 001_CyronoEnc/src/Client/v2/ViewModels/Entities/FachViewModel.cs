@@ -8,7 +8,7 @@ using Cyrono.Enc.Business;
 namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 {
     /// <summary>
-    /// Stellt ein Fach mit einer oder mehreren Noten (Kursen) für einen Schüler dar.
+    /// Represents a subject with one or more grades (courses) for a student.
     /// </summary>
     public class FachViewModel : EncViewModelBase
     {

@@ -1,4 +1,4 @@
-#region Using-Direktiven
+#region Using Directives
 
 using System;
 using System.Linq;
@@ -13,7 +13,7 @@ using Cyrono.Wpf.Framework.ViewModel;
 namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 {
     /// <summary>
-    /// ViewModel für die Kursnoten eines Schülers.
+    /// View model for the course grades of a student.
     /// </summary>
     public class KursNoteViewModel : EncViewModelBase
     {
@@ -33,7 +33,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         private bool _HasErrorMessage;
 
         /// <summary>
-        /// Initialisiert eine neue Instanz der <see cref="KursNoteViewModel"/>-Klasse.
+        /// Initializes a new instance of the <see cref="KursNoteViewModel"/> class.
         /// </summary>
         public KursNoteViewModel(KursDatenType kursDaten)
         {
@@ -49,7 +49,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
 
         /// <summary>
-        /// Berechnet den Text der Schulnote.
+        /// Calculates the text of the grade.
         /// </summary>
         private void CalculateSchulnotenText()
         {
@@ -68,7 +68,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Berechnet den Text der Note für Klausur 1.
+        /// Calculates the text of the grade for exam 1.
         /// </summary>
         private void CalculateKlausur1SchulnoteText()
         {
@@ -85,7 +85,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Berechnet den Text der Note für Klausur 2.
+        /// Calculates the text of the grade for exam 2.
         /// </summary>
         private void CalculateKlausur2SchulnoteText()
         {
@@ -102,7 +102,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Berechnet den Text der Note für Allgemeine Teilnote.
+        /// Calculates the text of the general partial grade.
         /// </summary>
         private void CalculateAllgTeilSchulnotenText()
         {
@@ -142,7 +142,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public int SchulnoteID
         {
@@ -177,13 +177,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Ist die Note null? (wird von UI gelesen)
+        /// Is the grade null? (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(SchulnoteID))]
         public bool NoteIsNull => Model.SchulnoteID == null;
 
         /// <summary>
-        /// Gibt die berechnete Schulnote als Text (wird von UI gelesen)
+        /// Returns the calculated grade as text (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(SchulnoteID))]
         public string Schulnote
@@ -198,7 +198,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public int Klausur1SchulnoteID
         {
@@ -228,13 +228,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Ist die Note null? (wird von UI gelesen)
+        /// Is the grade null? (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(Klausur1SchulnoteID))]
         public bool Klausur1IsNull => Model.Klausur1SchulnotenID == null;
 
         /// <summary>
-        /// Gibt die berechnete Klausur1-Schulnote als Text (wird von UI gelesen)
+        /// Returns the calculated exam 1 grade as text (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(Klausur1SchulnoteID))]
         public string Klausur1Schulnote
@@ -247,13 +247,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Ist die Note null? (wird von UI gelesen)
+        /// Is the grade null? (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(Klausur2SchulnoteID))]
         public bool Klausur2IsNull => Model.Klausur2SchulnotenID == null;
 
         /// <summary>
-        /// Gibt die berechnete Klausur2-Schulnote als Text (wird von UI gelesen)
+        /// Returns the calculated exam 2 grade as text (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(Klausur2SchulnoteID))]
         public string Klausur2Schulnote
@@ -271,13 +271,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Ist die Note null? (wird von UI gelesen)
+        /// Is the grade null? (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(AllgTeilSchulnoteID))]
         public bool AllgTeilSchulnotenIsNull => Model.AllgTeilSchulnotenID == null;
         
         /// <summary>
-        /// Gibt die berechnete allgemeine Teilnote als Text (wird von UI gelesen)
+        /// Returns the calculated general partial grade as text (read by the UI)
         /// </summary>
         [DependsOnProperty(nameof(AllgTeilSchulnoteID))]
         public string AllgTeilSchulnote
@@ -355,7 +355,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public int Klausur2SchulnoteID
         {
@@ -384,7 +384,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public int AllgTeilSchulnoteID
         {
@@ -414,12 +414,12 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Gibt das Schüler-Modell zurück.
+        /// Returns the student model.
         /// </summary>
         public SchuelerItemType SchuelerModel => _schuelerModel;
 
         /// <summary>
-        /// Gibt das Model-Member <see cref="KursDatenType"/> des <see cref="KursNoteViewModel"/> zurück.
+        /// Returns the model member <see cref="KursDatenType"/> of the <see cref="KursNoteViewModel"/>.
         /// </summary>
         public KursDatenType Model => _model;
 
@@ -431,7 +431,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             EncDataAccess.Instance.KatalogService.KursArtService.GetItem(this.Model.KursArtID);
 
         /// <summary>
-        /// ID zurückgeben.
+        /// Returns the ID.
         /// </summary>
         public int KursArtID
         {
@@ -447,19 +447,19 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Katalog-Schlüssel zurückgeben.
+        /// Returns the catalog key.
         /// </summary>
         [DependsOnProperty(nameof(KursArtID))]
         public string KursArtText => Kursart.KatalogSchluessel;
 
         /// <summary>
-        /// Gibt das Model-Member <see cref="KursOptionID"/> des <see cref="KursNoteViewModel"/> zurück.
+        /// Returns the model member <see cref="KursOptionID"/> of the <see cref="KursNoteViewModel"/>.
         /// </summary>
         public KursOptionType Kursoption =>
             EncDataAccess.Instance.KatalogService.KursOptionService.GetItem(this.Model.KursOptionID);
 
         /// <summary>
-        /// ID zurückgeben.
+        /// Returns the ID.
         /// </summary>
         public int KursOptionID
         {
@@ -475,13 +475,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Katalog-Schlüssel zurückgeben.
+        /// Returns the catalog key.
         /// </summary>
         [DependsOnProperty(nameof(KursOptionID))]
         public string KursoptionText => Kursoption.KatalogSchluessel;
 
         /// <summary>
-        /// Gibt das Model-Member <see cref="KursDifferenzierungID"/> des <see cref="KursNoteViewModel"/> zurück.
+        /// Returns the model member <see cref="KursDifferenzierungID"/> of the <see cref="KursNoteViewModel"/>.
         /// </summary>
         public KursDifferenzierungType KursDifferenzierung =>
             EncDataAccess.Instance.KatalogService.KursDifferenzierungService.GetItem(this.Model.KursDifferenzierungID);
@@ -521,7 +521,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public short? AnzahlVerspaetungen
         {
@@ -540,7 +540,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public short? FehlstundenUnentschuldigt
         {
@@ -573,7 +573,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Roh-Wert (ID) über einen typisierten Wert laden und am SchuelerNoten-Objekt zuordnen.
+        /// Loads the raw value (ID) through a typed value and assigns it to the SchuelerNoten object.
         /// </summary>
         public short? FehlstundenGesamt
         {
@@ -617,10 +617,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Sagt aus, ob alle Kompetenzen vollständig erfasst wurden.
+        /// Tells whether all competences have been entered completely.
         /// </summary>
         /// <remarks>
-        /// Der Output ändert sich dynamisch, wenn die vorhandenen Daten änder.
+        /// The output changes dynamically when the existing data changes.
         /// </remarks>
         public bool IsKompetenzenVollstaendigErfasst
         {
@@ -684,7 +684,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Führt die Prüfung erneut durch.
+        /// Runs the check again.
         /// </summary>
         public void RecalcVollstaendigkeit()
         {

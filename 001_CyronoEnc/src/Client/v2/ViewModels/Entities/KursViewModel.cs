@@ -1,4 +1,4 @@
-#region Using-Direktiven
+#region Using Directives
 
 using System.Collections.Generic;
 using System.Linq;
@@ -11,12 +11,12 @@ using Cyrono.Enc.Service.BusinessEntities.Common;
 namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 {
     /// <summary>
-    /// ViewModel für Kurse.
+    /// View model for courses.
     /// </summary>
     public class KursViewModel : EncViewModelBase
     {
         /// <summary>
-        /// Gibt das Model-Member <see cref="KurseType"/> des <see cref="KursViewModel"/> zurück.
+        /// Returns the model member <see cref="KurseType"/> of the <see cref="KursViewModel"/>.
         /// </summary>
         public KurseType Model { get; set; }
 
@@ -24,7 +24,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         public IEnumerable<SchuelerItemType> SchuelerItems { get; }
 
         /// <summary>
-        /// Initialisiert eine neue Instanz der <see cref="KursViewModel"/>-Klasse.
+        /// Initializes a new instance of the <see cref="KursViewModel"/> class.
         /// </summary>
         public KursViewModel(KurseType kurs)
         {
@@ -37,7 +37,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         }
 
         /// <summary>
-        /// Initialisiert eine neue Instanz der <see cref="KursViewModel"/>-Klasse.
+        /// Initializes a new instance of the <see cref="KursViewModel"/> class.
         /// </summary>
         public KursViewModel(KurseType kurs, IEnumerable<SchuelerItemType> schueler)
         {

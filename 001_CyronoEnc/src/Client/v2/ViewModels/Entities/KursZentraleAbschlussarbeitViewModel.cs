@@ -311,7 +311,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 }
                 else
                 {
-                    //schriftlicher Wert ist leer bzw. ungültig
+                    //written value is empty or invalid
                     if (GesamtSchulnotenID != SchriftlicheSchulnotenID)
                     {
                         SetIsModified();
@@ -321,7 +321,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             }
             else
             {
-                //mündlicher Wert ist leer bzw. ungültig
+                //oral value is empty or invalid
                 if (GesamtSchulnotenID != SchriftlicheSchulnotenID)
                 {
                     SetIsModified();

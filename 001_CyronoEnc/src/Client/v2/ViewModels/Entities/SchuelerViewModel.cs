@@ -68,7 +68,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             // behind the selection. When no row matches, the remark is only removed from the list.
             var row = EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.GetZeugnisBemerkungenDesSchuelerses(Model.SchuelerID, Model.SchuelerHalbjahrID).FirstOrDefault(a => a.ZeugnisBemerkungID == SelectedBemerkung.Model.ZeugnisBemerkungID && a.ZeugnisBemerkungDerSchuleID == SelectedBemerkung.Model.ZeugnisBemerkungDerSchuleID);
 
-            // Eintrag existiert bereits in der Datenbank und wird gelöscht
+            // The entry already exists in the database and is deleted
             if (row != null)
                 EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBemerkungenDesSchuelers(row);
 
@@ -90,7 +90,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             // Same matching rules as DeleteBemerkung, for supplement-sheet remarks.
             var row = EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.GetZeugnisBeiblattBemerkungenDesSchuelers(Model.SchuelerID, Model.SchuelerHalbjahrID).FirstOrDefault(a => a.ZeugnisBemerkungID == SelectedZeugnisBeiblattBemerkung.Model.ZeugnisBemerkungID && a.ZeugnisBemerkungDerSchuleID == SelectedZeugnisBeiblattBemerkung.Model.ZeugnisBemerkungDerSchuleID);
 
-            // Eintrag existiert bereits in der Datenbank und wird gelöscht
+            // The entry already exists in the database and is deleted
             if (row != null)
                 EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBeiblattBemerkungenDesSchuelers(row);
 
@@ -872,7 +872,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 // Null or empty removes an existing row; when there was none, nothing is created.
                 if (string.IsNullOrEmpty(value))
                 {
-                    // Eintrag existiert bereits in der Datenbank und wird gelöscht
+                    // The entry already exists in the database and is deleted
                     if (newEntity == null)
                     {
                         EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBemerkungenDesSchuelers(row);
@@ -922,7 +922,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    // Eintrag existiert bereits in der Datenbank und wird gelöscht
+                    // The entry already exists in the database and is deleted
                     if (newEntity == null)
                     {
                         EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBeiblattBemerkungenDesSchuelers(row);

@@ -50,7 +50,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
         private ObservableCollection<SchuelerViewModel> _selectedItems = new ObservableCollection<SchuelerViewModel>();
 
         /// <summary>
-        /// Muss public sein weil es über Binding aus XAML-Behavior heraus gesetzt wird!
+        /// Must be public because it is set through a binding from a XAML behavior!
         /// </summary>
         public ObservableCollection<SchuelerViewModel> SelectedItems { get => _selectedItems; }
 
