@@ -136,8 +136,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             var srv = new Business.Service.KlassenerfassungService();
             foreach (var klasse in srv.GetKatalogKlassen())
             {
-                var kl = new KlasseViewModel(klasse);
-                Klassen.Add(kl);
+                Klassen.Add(new KlasseViewModel(klasse));
             }
 
             // With an empty catalog this stays null, and no SelectedClassChangedMessage is sent.

@@ -149,15 +149,15 @@ namespace Cyrono.Enc.Client.v2.ViewModels
             }
 
             #region Praesentationsprüfung
-            var faecherliste = EncDataAccess.Instance.SchuelerService.GetSchuelerByLehrerKuerzel(EncDataAccess.Instance.UserLogin);
+            var schuelerliste = EncDataAccess.Instance.SchuelerService.GetSchuelerByLehrerKuerzel(EncDataAccess.Instance.UserLogin);
 
-            if (faecherliste.Any())
+            if (schuelerliste.Any())
             {
 
                 // Added only when the teacher has students for it. Its KurseType carries nothing
                 // but the name, so its students come from SchuelerItems rather than from course
                 // data.
-                var model = new KursViewModel(new KurseType { Kursbezeichnung = Praesentation }, faecherliste);
+                var model = new KursViewModel(new KurseType { Kursbezeichnung = Praesentation }, schuelerliste);
                 Kurse.Add(model);
             }
             #endregion
