@@ -35,16 +35,16 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         /// Beurteilungsart 2 or 3, or a subject without competence groups, shows the overall grade.
         /// </summary>
         public bool IsVisibleGesamtnote  => !FachHatKompetenzen ||
-                                            KursNote.SchuelerModel.BeurteilungsartID == 2 ||
-                                            KursNote.SchuelerModel.BeurteilungsartID == 3;
+                                            KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_NOTEN ||
+                                            KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_PUNKTE;
 
         /// <summary>
         /// This and IsVisibleIndikatorspalte are exclusive: Beurteilungsart 1 shows the indicator
         /// column, and any other value shows the grade column.
         /// </summary>
-        public bool IsVisibleNotenspalte => KursNote.SchuelerModel.BeurteilungsartID != 1;
+        public bool IsVisibleNotenspalte => KursNote.SchuelerModel.BeurteilungsartID != CyronoConstants.BEURTEILUNGSART_INDIKATOREN;
 
-        public bool IsVisibleIndikatorspalte => KursNote.SchuelerModel.BeurteilungsartID == 1;
+        public bool IsVisibleIndikatorspalte => KursNote.SchuelerModel.BeurteilungsartID == CyronoConstants.BEURTEILUNGSART_INDIKATOREN;
 
         public bool FachHatKompetenzen => KursNote.Model.Kompetenzgruppen?.Any() == true;
 
@@ -85,7 +85,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
         protected override void OnActivating()
         {
-            //Für den Fall, dass das setzen der Gesamtnote im Dialog passiert
+            //In case the overall grade is set in the dialog
             KursNote.ApplyChanges();
             base.OnActivating();
         }
@@ -108,7 +108,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
             IsOpen = false;
 
-            //Vollstaendigkeit für die Gesamtnote neu ausrechnen nach dem setzen der Kompetenzstatus.           
+            //Recalculate completeness for the overall grade after the competence states are set.           
             KursNote.RecalcVollstaendigkeit();
         }
 
@@ -125,13 +125,13 @@ namespace Cyrono.Enc.Client.v2.ViewModels
         }
 
         /// <summary>
-        /// Wenn beide Felder leer sind, dann ist es ein nichtbewerteter Freitext.
-        /// Auch wenn ein default-Status gesetzt wurde, soll derer ignoriert werden und der Status auf null gesetzt werden.
+        /// When both fields are empty, it is an ungraded free text.
+        /// Even when a default status was set, it is to be ignored and the status set to null.
         /// </summary>
         /// <param name="kompetenz"></param>
         private void CheckFreitextLeer(KompetenzViewModel kompetenz)
         {
-            //Erkennung von Freitext-Feldern, die zwischen den Kompetenzen vorkommen
+            //Detects free-text fields that occur between the competences
             if (kompetenz.KompetenzBezeichnung.StartsWith("{") && kompetenz.KompetenzBezeichnung.EndsWith("}") &&
                 kompetenz.Platzhalter.Count == 2)
             {

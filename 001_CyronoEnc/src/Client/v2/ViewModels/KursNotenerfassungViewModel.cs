@@ -176,7 +176,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels
                     kurs.ResetError();
 
                     var error = "";
-                    var kursWert = (int?) kurs.SchulnoteID;
+                    var kursWert = kurs.SchulnoteID;
                     var klausur1 = getValue(kurs.Klausur1IsNull, kurs.Klausur1SchulnoteID);
                     var klausur2 = getValue(kurs.Klausur2IsNull, kurs.Klausur2SchulnoteID);
                     var mp = getValue(kurs.AllgTeilSchulnotenIsNull, kurs.AllgTeilSchulnoteID);
@@ -231,8 +231,8 @@ namespace Cyrono.Enc.Client.v2.ViewModels
 
         private bool CanEditMultinotenKurs(KursNoteViewModel kursNote)
         {
-            //Auch für Kompetenzfächer ist eine Eingabe der Multibewertung/MP* möglich
-            //Die Mp* hat die Funktion als "Kommentar" und wird auch für Kompetenzfächer gebraucht.
+            //Multi-assessment/MP* entry is possible for competence subjects too
+            //The Mp* serves as a "comment" and is needed for competence subjects as well.
             return true;
         }
     }

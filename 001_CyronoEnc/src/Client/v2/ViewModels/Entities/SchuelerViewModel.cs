@@ -68,7 +68,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             // behind the selection. When no row matches, the remark is only removed from the list.
             var row = EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.GetZeugnisBemerkungenDesSchuelerses(Model.SchuelerID, Model.SchuelerHalbjahrID).FirstOrDefault(a => a.ZeugnisBemerkungID == SelectedBemerkung.Model.ZeugnisBemerkungID && a.ZeugnisBemerkungDerSchuleID == SelectedBemerkung.Model.ZeugnisBemerkungDerSchuleID);
 
-            // Eintrag existiert bereits in der Datenbank und wird gelöscht
+            // The entry already exists in the database and is deleted
             if (row != null)
                 EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBemerkungenDesSchuelers(row);
 
@@ -90,7 +90,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             // Same matching rules as DeleteBemerkung, for supplement-sheet remarks.
             var row = EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.GetZeugnisBeiblattBemerkungenDesSchuelers(Model.SchuelerID, Model.SchuelerHalbjahrID).FirstOrDefault(a => a.ZeugnisBemerkungID == SelectedZeugnisBeiblattBemerkung.Model.ZeugnisBemerkungID && a.ZeugnisBemerkungDerSchuleID == SelectedZeugnisBeiblattBemerkung.Model.ZeugnisBemerkungDerSchuleID);
 
-            // Eintrag existiert bereits in der Datenbank und wird gelöscht
+            // The entry already exists in the database and is deleted
             if (row != null)
                 EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBeiblattBemerkungenDesSchuelers(row);
 
@@ -745,14 +745,14 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
             {
                 // Only subjects with at least one course grade above 0 take the grade of their
                 // first course; all others get 10.
-                var fig = FachNoten.FirstOrDefault(a => a.FachBezeichnung == gFach.FachBezeichnung && a.KursNoten != null && a.KursNoten.Any(b => b.SchulnoteID > 0));
-                if (fig != null)
+                var fachViewModel = FachNoten.FirstOrDefault(a => a.FachBezeichnung == gFach.FachBezeichnung && a.KursNoten != null && a.KursNoten.Any(b => b.SchulnoteID > 0));
+                if (fachViewModel != null)
                 {
-                    gFach.SchulnoteID = fig.KursNoten.First().SchulnoteID;
+                    gFach.SchulnoteID = fachViewModel.KursNoten.First().SchulnoteID;
                 }
                 else
                 {
-                    gFach.SchulnoteID = 10; // note == 0
+                    gFach.SchulnoteID = CyronoConstants.SCHULNOTE_STRICH; // note == 0
                 }
             }
 
@@ -771,10 +771,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
         {
             var kursdatenRows = EncDataAccess.Instance.CurrentUserDataService.KursDatenService.GetItemsBySchuelerId(Model.SchuelerID).Where(a => a.FachBezeichnung == fach);
 
-            var fig = FachNoten.FirstOrDefault(a => a.FachBezeichnung == fach);
-            if (fig != null)
+            var fachViewModel = FachNoten.FirstOrDefault(a => a.FachBezeichnung == fach);
+            if (fachViewModel != null)
             {
-                return fig.KursNoten.Select(a => a.Model).DistinctBy(a => a.KursArtID);
+                return fachViewModel.KursNoten.Select(a => a.Model).DistinctBy(a => a.KursArtID);
             }
 
             return kursdatenRows.DistinctBy(a => a.KursArtID);
@@ -812,14 +812,14 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 }
             }
 
-            var x = new BelegteFaecherType[faecherDic.Count];
+            var faecher = new BelegteFaecherType[faecherDic.Count];
 
             int i = 0;
-            foreach (var value in faecherDic.Keys)
+            foreach (var fachBezeichnung in faecherDic.Keys)
             {
-                x[i++] = faecherDic[value.ToString()];
+                faecher[i++] = faecherDic[fachBezeichnung];
             }
-            return x;
+            return faecher;
         }
 
         /// <summary>
@@ -872,7 +872,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
                 // Null or empty removes an existing row; when there was none, nothing is created.
                 if (string.IsNullOrEmpty(value))
                 {
-                    // Eintrag existiert bereits in der Datenbank und wird gelöscht
+                    // The entry already exists in the database and is deleted
                     if (newEntity == null)
                     {
                         EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBemerkungenDesSchuelers(row);
@@ -922,7 +922,7 @@ namespace Cyrono.Enc.Client.v2.ViewModels.Entities
 
                 if (string.IsNullOrEmpty(value))
                 {
-                    // Eintrag existiert bereits in der Datenbank und wird gelöscht
+                    // The entry already exists in the database and is deleted
                     if (newEntity == null)
                     {
                         EncDataAccess.Instance.CurrentUserDataService.ZeugnisBemerkungenDesSchuelersService.DeleteZeugnisBeiblattBemerkungenDesSchuelers(row);
