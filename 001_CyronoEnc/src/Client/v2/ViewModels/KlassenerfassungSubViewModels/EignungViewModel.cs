@@ -21,9 +21,9 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
         private readonly DelegateCommand _versGefFaecherCommand;
         private readonly DelegateCommand _applyCommand;
         private readonly DelegateCommand _cancelCommand;
-        private VersetzunggefaehrderndeFaecherDialogViewModel _showVersGefFaecher;
+        private VersetzunggefaehrderndeFaecherDialogViewModel _versetzunggefaehrderndeFaecherDialogViewModel;
         private readonly ObservableCollection<SchuelerViewModel> _selectedItems = new ObservableCollection<SchuelerViewModel>();
-        private PrognoseVersetzungDialogViewModel _showPrognoseVersetzung;
+        private PrognoseVersetzungDialogViewModel _prognoseVersetzungDialogViewModel;
         #endregion
 
         #region Ctor
@@ -96,10 +96,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
 
         public VersetzunggefaehrderndeFaecherDialogViewModel VersetzunggefaehrderndeFaecherDialogViewModel
         {
-            get { return _showVersGefFaecher; }
+            get { return _versetzunggefaehrderndeFaecherDialogViewModel; }
             set
             {
-                _showVersGefFaecher = value;
+                _versetzunggefaehrderndeFaecherDialogViewModel = value;
 
                 // Both opening and closing this dialog are broadcast, and null means closed.
                 if (value == null)
@@ -113,10 +113,10 @@ namespace Cyrono.Enc.Client.v2.ViewModels.KlassenerfassungSubViewModels
 
         public PrognoseVersetzungDialogViewModel PrognoseVersetzungDialogViewModel
         {
-            get { return _showPrognoseVersetzung; }
+            get { return _prognoseVersetzungDialogViewModel; }
             set
             {
-                _showPrognoseVersetzung = value;
+                _prognoseVersetzungDialogViewModel = value;
                 Framework.Core.Messaging.Messenger.Instance.Send(new OnShowDialogMessage { DialogIsOpenend = value != null });
                 OnPropertyChanged("PrognoseVersetzungDialogViewModel");
             }
